@@ -237,9 +237,9 @@ namespace HostPing
                         }
                         else
                         {
-                            // Otherwise samples are copied newest first, and the loop stops before
-                            // index 0, so the oldest sample is dropped.
-                            for (int i = (length -1); i > 0; i--)
+                            // Otherwise samples are copied in order too; the new buffer keeps the
+                            // newest ones.
+                            for (int i = 0; i < length; i++)
                                 newBuf[j].AddRaw(mBuffer[j].array[i]);
                         }
                     }

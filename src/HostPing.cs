@@ -221,7 +221,7 @@ namespace HostPing
                 if (entry.SubItems[1].Text.CompareTo("") == 0)
                     ipAddress = mHostSystems.HostToIP(host);
                 else
-                    ipAddress = entry.SubItems[0].Text.Trim();
+                    ipAddress = entry.SubItems[1].Text.Trim();
 
                 IpTools ipTools = new IpTools(ipAddress);
 
@@ -581,7 +581,7 @@ namespace HostPing
                     // show all selected entries
                     foreach (ListViewItem entry in this.listView.SelectedItems)
                     {
-                        PropertyDialog(entry.SubItems[1].Text.Trim(), entry.SubItems[0].Text.Trim(),
+                        PropertyDialog(entry.SubItems[0].Text.Trim(), entry.SubItems[1].Text.Trim(),
                              entry.SubItems[4].Text.Trim(), entry.SubItems[5].Text.Trim());
                     }
 

@@ -398,6 +398,10 @@ internal class RemoteProperties
     {
         get { return mComputerName; }
     }
+    public string W32_OS_Properties
+    {
+        get { return mW32_OS_Properties; }
+    }
     #endregion
   }
 }

@@ -6,9 +6,9 @@ namespace HostPing
 	/// <summary>
 	/// Summary description for StringEx.
 	/// </summary>
-	class StringEx
+	static class StringEx
 	{
-		public static string findLeft(string source, string delimeter)
+		public static string findLeft(this string source, string delimeter)
 		{			
 			int index = 0;
 			index = source.IndexOf(delimeter);
@@ -27,7 +27,7 @@ namespace HostPing
 			return returnValue;
 		}
 
-		public static string findLeftBack(string source, string delimeter)
+		public static string findLeftBack(this string source, string delimeter)
 		{			
 			int index = 0;
 			int lastIndex = 0;
@@ -50,7 +50,7 @@ namespace HostPing
 			return returnValue;
 		}
 
-		public static string findRight(string source, string delimeter)
+		public static string findRight(this string source, string delimeter)
 		{			
 			int index = 0;
 			index = source.IndexOf(delimeter);
@@ -70,7 +70,7 @@ namespace HostPing
 			return returnValue;
 		}
 
-		public static string findRightBack(string source, string delimeter)
+		public static string findRightBack(this string source, string delimeter)
 		{			
 			int index = 0;
 			int lastIndex;

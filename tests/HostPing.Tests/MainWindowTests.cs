@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace HostPing.Tests
+{
+    /// <summary>
+    /// The main window's jobs, inside the test network (tests/testlan).
+    /// </summary>
+    public class MainWindowTests
+    {
+        [Fact]
+        public void StartListsEachHostOfTheHostsFileWithItsPingResult()
+        {
+            HostPing form = Ui.Start();
+            try
+            {
+                // IPv4 lines only, the first name after the address; comments and IPv6 lines are left out.
+                Assert.Equal(new[] { "localhost", "testhost-02", "testhost-03", "testhost-09" },
+                    form.listView.Items.Cast<ListViewItem>().Select(item => item.Text.Trim()).OrderBy(name => name));
+                ListViewItem online = Ui.Row(form, "testhost-02");
+                Assert.Equal(1, online.ImageIndex);
+                Assert.Equal("10.77.0.2", online.SubItems[1].Text);
+                Assert.NotEqual("-1", online.SubItems[3].Text);
+                Assert.Equal("02-77-00-00-00-02", online.SubItems[4].Text);
+                Assert.Equal(0, Ui.Row(form, "testhost-09").ImageIndex);
+                // Loopback has no ARP entry, and the all-zero MAC is not shown.
+                Assert.Equal("", Ui.Row(form, "localhost").SubItems[4].Text);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void InfoShowsTheAboutBox()
+        {
+            HostPing form = Ui.Start();
+            List<string> texts = new List<string>();
+            Ui.OnModal("Dialog_AboutBox", about =>
+            {
+                texts.AddRange(about.Controls.Cast<Control>().Select(control => control.Text));
+                ((Button)Ui.Get(about, "OK_Button")).PerformClick();
+            });
+            Ui.Click(form, "toolStripMenuItem_Hosts_Click");
+            form.Close();
+            Assert.Contains(Properties.Resources.Info, texts);
+            Assert.Contains("HostPing", texts);
+        }
+
+        [Fact]
+        public void RefreshIntervallSetsThePingTimerAndTheSettings()
+        {
+            HostPing form = Ui.Start();
+            try
+            {
+                TextBox refreshTime = (TextBox)Ui.Get(form, "RefreshTime");
+                refreshTime.Text = "3";
+                Assert.Equal(3000, form.PingTimer.Interval);
+                refreshTime.Text = "";
+                Assert.Equal(3000, form.PingTimer.Interval);
+                refreshTime.Text = "0";
+                Assert.Equal("1", refreshTime.Text);
+                Assert.Equal(1000, form.PingTimer.Interval);
+                Assert.Equal(1, Properties.Settings.Default.Intervall);
+                // The timer pings again every interval.
+                Ui.Row(form, "testhost-02").SubItems[2].Text = "x";
+                Assert.True(Ui.Pump(() => Ui.Row(form, "testhost-02").SubItems[2].Text != "x", 5000));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void SetMacAddressStoresBothMacsAndTheyReturnAfterARestart()
+        {
+            HostPing form = Ui.Start();
+            Ui.OnModal("Dialog_HostEntryProperties", dialog =>
+            {
+                Assert.Equal("testhost-09", ((TextBox)Ui.Get(dialog, "hostTextBox")).Text);
+                Assert.Equal("10.77.0.9", ((TextBox)Ui.Get(dialog, "ipAddressTextBox")).Text);
+                ((TextBox)Ui.Get(dialog, "macTextBox")).Text = "0a:0b:0c:0d:0e:09";
+                ((TextBox)Ui.Get(dialog, "macIITextBox")).Text = "0A0B0C0D0E19";
+                ((Button)Ui.Get(dialog, "OK_Button")).PerformClick();
+            });
+            Ui.Row(form, "testhost-09");
+            Ui.Click(form, "ToolStripMenuItem_setMACAddress_Click");
+            Assert.True(Ui.Pump(() => Ui.Row(form, "testhost-09").SubItems[4].Text == "0a-0b-0c-0d-0e-09"));
+            Assert.Equal("0A-0B-0C-0D-0E-19", Ui.Row(form, "testhost-09").SubItems[5].Text);
+            form.Close();
+
+            form = Ui.Start(false);
+            try
+            {
+                Assert.Equal("0a-0b-0c-0d-0e-09", Ui.Row(form, "testhost-09").SubItems[4].Text);
+                Assert.Equal("0A-0B-0C-0D-0E-19", Ui.Row(form, "testhost-09").SubItems[5].Text);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void RightDoubleClickEditsTheSelectedHost()
+        {
+            HostPing form = Ui.Start();
+            string host = null;
+            Ui.OnModal("Dialog_HostEntryProperties", dialog =>
+            {
+                host = ((TextBox)Ui.Get(dialog, "hostTextBox")).Text;
+                ((Button)Ui.Get(dialog, "Cancel_Button")).PerformClick();
+            });
+            Ui.Row(form, "testhost-03");
+            Ui.Call(form, "listView1_DoubleClick", form, new MouseEventArgs(MouseButtons.Right, 2, 0, 0, 0));
+            form.Close();
+            Assert.Equal("testhost-03", host);
+        }
+
+        [Fact]
+        public void LocalHostListIsEditedAndSwitchedToAndBack()
+        {
+            HostPing form = Ui.Start();
+            try
+            {
+                // Edit local Hosts: pick testhost-03 from the hosts file, add one by hand, OK.
+                Ui.OnModal("Dialog_HostSelection", dialog =>
+                {
+                    ListView hosts = (ListView)Ui.Get(dialog, "hostsListView");
+                    hosts.Items.Cast<ListViewItem>().Single(item => item.SubItems[1].Text == "testhost-03").Selected = true;
+                    Ui.Click(dialog, "select_Click");
+                    ((TextBox)Ui.Get(dialog, "ipAddressTextBox")).Text = "10.77.0.2";
+                    ((TextBox)Ui.Get(dialog, "hostnameTextBox")).Text = "manual-02";
+                    Ui.Click(dialog, "selectManuel_Click");
+                    ((Button)Ui.Get(dialog, "buttonOK")).PerformClick();
+                });
+                Ui.Click(form, "ToolStripMenuItem_editLocalHosts_Click", Ui.Get(form, "ToolStripMenuItem_editLocalHosts"));
+
+                ToolStripMenuItem useLocal = (ToolStripMenuItem)Ui.Get(form, "ToolStripMenuItem_useLocalHostList");
+                useLocal.Checked = true;
+                Ui.Click(form, "ToolStripMenuItem_useLocalHostList_Click", useLocal);
+                Assert.True(Ui.Pump(() => form.listView.Items.Count == 2 && Ui.Row(form, "manual-02") != null));
+                Assert.NotNull(Ui.Row(form, "testhost-03"));
+                Assert.True(Ui.Pump(() => Ui.Row(form, "manual-02").ImageIndex == 1));
+
+                useLocal.Checked = false;
+                Ui.Click(form, "ToolStripMenuItem_useLocalHostList_Click", useLocal);
+                Assert.True(Ui.Pump(() => form.listView.Items.Count == 4));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void ReReadHostsAndTheEditorReadTheHostsFileAgain()
+        {
+            string original = File.ReadAllText("/etc/hosts");
+            HostPing form = Ui.Start();
+            try
+            {
+                File.AppendAllText("/etc/hosts", "10.77.0.3\tadded-03\n");
+                Ui.Click(form, "ToolStripMenuItem_reReadHosts_Click");
+                Assert.True(Ui.Pump(() => Ui.Row(form, "added-03") != null));
+
+                File.WriteAllText("/etc/hosts", original);
+                Ui.Click(form, "ToolStripMenuItem_editHosts_Click");
+                Process editor = null;
+                Assert.True(Ui.Pump(() => (editor = Process.GetProcessesByName("xedit").FirstOrDefault()) != null));
+                editor.Kill();
+                Ui.Click(form, "timer1_Tick");
+                Assert.True(Ui.Pump(() => Ui.Row(form, "added-03") == null));
+            }
+            finally
+            {
+                File.WriteAllText("/etc/hosts", original);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ShutdownSetsAnOnlineHostToTheShutdownWaitState()
+        {
+            HostPing form = Ui.Start();
+            string message = null;
+            Ui.OnModal("MessageBoxForm", box =>
+            {
+                message = (string)Ui.Get(box, "msgbox_text");
+                box.Close();
+            });
+            Ui.Row(form, "testhost-02");
+            Ui.Click(form, "shutdownToolStripMenuItem_Click");
+            try
+            {
+                // shutdown.exe is Windows': the program's own message says so.
+                Assert.EndsWith("Check the path.", message);
+                Assert.True(Ui.Pump(() => Ui.Row(form, "testhost-02").ImageIndex == 3));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void WindowSizeAndPositionReturnAfterARestart()
+        {
+            HostPing form = Ui.Start();
+            form.SetBounds(40, 50, 400, 500);
+            Ui.Pump(() => false, 300);
+            form.Close();
+            form = Ui.Start(false);
+            try
+            {
+                Assert.Equal(new[] { 40, 50, 400, 500 }, new[] { form.Left, form.Top, form.Width, form.Height });
+            }
+            finally { form.Close(); }
+        }
+    }
+}
