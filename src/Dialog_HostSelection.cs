@@ -74,7 +74,7 @@ namespace HostPing
             {
                 if (isAll)
                 {
-                    foreach (ListViewItem lvItem in mSelectedHosts.listView.Items)
+                    foreach (ListViewItem lvItem in new ArrayList(mSelectedHosts.listView.Items))
                     {
                         // Column 1 holds the name and column 0 the address, matching the
                         // Add(hostname, ipAddress) parameter order. Trim drops the two-space
@@ -88,7 +88,7 @@ namespace HostPing
                 }
                 else
                 {
-                    foreach (ListViewItem lvItem in mSelectedHosts.listView.SelectedItems)
+                    foreach (ListViewItem lvItem in new ArrayList(mSelectedHosts.listView.SelectedItems))
                     {
                         mHosts.Add(lvItem.SubItems[1].Text.Trim(), lvItem.SubItems[0].Text.Trim());
                         Index = lvItem.Index;
@@ -114,7 +114,7 @@ namespace HostPing
             {
                 if (isAll)
                 {
-                    foreach (ListViewItem lvItem in mHosts.listView.Items)
+                    foreach (ListViewItem lvItem in new ArrayList(mHosts.listView.Items))
                     {
                         mSelectedHosts.Add(lvItem.SubItems[1].Text.Trim(), lvItem.SubItems[0].Text.Trim());
                         Index = lvItem.Index;
@@ -123,7 +123,7 @@ namespace HostPing
                 }
                 else
                 {
-                    foreach (ListViewItem lvItem in mHosts.listView.SelectedItems)
+                    foreach (ListViewItem lvItem in new ArrayList(mHosts.listView.SelectedItems))
                     {
                         mSelectedHosts.Add(lvItem.SubItems[1].Text.Trim(), lvItem.SubItems[0].Text.Trim());
                         Index = lvItem.Index;
