@@ -217,6 +217,7 @@ namespace HostPing
 		{
 			// Saves the previous entry first, while mCurrentIndex still points at it.
 			transfer();
+			mCurrentIndex = -1;
 
 			int index = menuNameComboBox.SelectedIndex;
 			if (index < 0) return;
@@ -230,8 +231,8 @@ namespace HostPing
 			impersonateCheckBox.Checked = remoteCommand.isImpersonate;
 			toolTipText.Text            = remoteCommand.toolTipText;
 															
-			// Set only after the fields are loaded, so the Checked change above writes into the
-			// old entry and not the new one.
+			// Set only after the fields are loaded, so the Checked change above writes the new
+			// entry's fields into neither entry.
 			mCurrentIndex = index;
 		}
 
@@ -246,6 +247,8 @@ namespace HostPing
 			if (index < 0) return;
 			
 			String menuEntry = menuNameComboBox.Items[index].ToString();
+			// RemoveAt can change the selection too: no transfer into the deleted entry.
+			mCurrentIndex = -1;
 			mRemoteCommands.Remove(menuEntry);
 			menuNameComboBox.Items.RemoveAt(index);
 
