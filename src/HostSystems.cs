@@ -186,8 +186,9 @@ namespace HostPing
 
         private static byte[] MacBytes(string mac)
         {
-            string[] parts = (mac ?? mNoMac).Split('-');
-            if (parts.Length != 6 || mac == mNoMac) return null;
+            if (mac == null || mac == mNoMac) return null;
+            string[] parts = mac.Split('-');
+            if (parts.Length != 6) return null;
             byte[] bytes = new byte[6];
             for (int i = 0; i < 6; i++)
                 if (!byte.TryParse(parts[i], NumberStyles.HexNumber, CultureInfo.InvariantCulture, out bytes[i])) return null;
