@@ -54,6 +54,15 @@ namespace HostPing.Tests
             return row;
         }
 
+        /// <summary>
+        /// Presses the button with this text on a message box or dialog.
+        /// </summary>
+        public static void Press(Form form, string text)
+        {
+            foreach (Control control in form.Controls)
+                if (control is Button && control.Text == text) ((Button)control).PerformClick();
+        }
+
         public static bool Pump(Func<bool> done, int milliseconds = 10000)
         {
             Stopwatch watch = Stopwatch.StartNew();

@@ -1,0 +1,111 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace HostPing.Tests
+{
+    /// <summary>
+    /// Remote commands through the Wmi class and the WMI stand-in, on this machine as localhost.
+    /// </summary>
+    public class RemoteCommandTests
+    {
+        private static ToolStripMenuItem Entry(HostPing form, string name)
+        {
+            ContextMenuStrip menu = (ContextMenuStrip)Ui.Get(form, "contextMenuStrip");
+            return ((ToolStripMenuItem)menu.Items["Context_ToolStripMenuItem_remoteCommands"]).DropDownItems
+                .Cast<ToolStripMenuItem>().SingleOrDefault(item => item.Text == name);
+        }
+
+        [Fact]
+        public void QueryTagsChooseTheSubjectAndTheAttributesOfEachResultLine()
+        {
+            Wmi wmi = new Wmi("localhost", "", "");
+            string[] lines = wmi.Query("SELECT * FROM Win32_Service where state='running' <Subject Name=Caption/> <Attributes Name=StartMode,Status,ProcessId/>", null)
+                .Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.True(lines.Length > 1);
+            Assert.Contains("StartMode=Manual  Status=OK  ProcessId=" + Process.GetCurrentProcess().Id, lines.Select(line => line.Substring(line.IndexOf("StartMode"))));
+
+            string first = wmi.Query("SELECT * FROM Win32_Service where state='running' <Subject Name=Caption/> <Attributes Name=?/>", null);
+            Assert.Single(first.Split('\n'), line => line.StartsWith("ProcessId : "));
+            Assert.Contains("Caption : ", first);
+
+            string os = wmi.Query("SELECT * FROM Win32_OperatingSystem <Subject Name=CSName/> <Attributes Name=Caption/>", new[] { "Version" });
+            Assert.Equal(Environment.MachineName + "  Version=" + File.ReadAllText("/proc/sys/kernel/osrelease").Trim() + Environment.NewLine, os);
+        }
+
+        [Fact]
+        public void TestShowsTheMachineAndAnOfflineHostGetsTheOfflineMessage()
+        {
+            HostPing form = Ui.Start();
+            try
+            {
+                string shown = null;
+                Ui.OnModal("MessageBoxForm", box => { shown = (string)Ui.Get(box, "msgbox_text"); box.Close(); });
+                Ui.Row(form, "localhost");
+                Entry(form, "Test").PerformClick();
+                Assert.StartsWith("Computer name : " + Environment.MachineName, shown);
+                Assert.Contains("SystemDirectory : /usr/bin", shown);
+
+                Ui.OnModal("MessageBoxForm", box => { shown = (string)Ui.Get(box, "msgbox_text"); box.Close(); });
+                Ui.Row(form, "testhost-09");
+                Entry(form, "Test").PerformClick();
+                Assert.Equal(Properties.Resources.MsgBoxInfo_RemoteControlPropeties_Offline_E, shown);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void AnEditedCommandRunsWithCredentialsAndReturnsAfterARestart()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "hostping-remote-" + Guid.NewGuid());
+            HostPing form = Ui.Start();
+            // Remote Commands: add "Touch" without impersonation, delete "Running services", OK.
+            Ui.OnModal("Dialog_RemoteCommandProperties", dialog =>
+            {
+                ComboBox names = (ComboBox)Ui.Get(dialog, "menuNameComboBox");
+                names.Text = "Touch";
+                ((Button)Ui.Get(dialog, "AddButton")).PerformClick();
+                ((TextBox)Ui.Get(dialog, "strCommandTextBox")).Text = "touch " + file;
+                ((CheckBox)Ui.Get(dialog, "impersonateCheckBox")).Checked = false;
+                names.SelectedIndex = names.Items.IndexOf("Running services");
+                ((Button)Ui.Get(dialog, "DelButton")).PerformClick();
+                Ui.OnModal("MessageBoxForm", warning => Ui.Press(warning, "OK"));
+                ((Button)Ui.Get(dialog, "OK_Button")).PerformClick();
+            });
+            Ui.Click(form, "ToolStripMenuItem_remoteCommands_Click");
+            Assert.Null(Entry(form, "Running services"));
+
+            string shown = null;
+            Ui.OnModal("Dialog_Credentials", dialog =>
+            {
+                ((TextBox)Ui.Get(dialog, "usernameTextBox")).Text = "admin";
+                Ui.OnModal("MessageBoxForm", box => { shown = (string)Ui.Get(box, "msgbox_text"); box.Close(); });
+                ((Button)Ui.Get(dialog, "OK_Button")).PerformClick();
+            });
+            Ui.Row(form, "localhost");
+            Entry(form, "Touch").PerformClick();
+            try
+            {
+                Assert.StartsWith("ReturnValue : 0", shown);
+                Assert.True(Ui.Pump(() => File.Exists(file)));
+            }
+            finally
+            {
+                File.Delete(file);
+                form.Close();
+            }
+
+            form = Ui.Start(false);
+            try
+            {
+                RemoteCommandsContainer commands = (RemoteCommandsContainer)Ui.Get(form, "mRemoteCommands");
+                Assert.Equal("Touch^touch " + file + "^false^^^", commands.remoteCommands["Touch"].Concatenate());
+                Assert.NotNull(Entry(form, "Touch"));
+            }
+            finally { form.Close(); }
+        }
+    }
+}
