@@ -18,9 +18,9 @@ namespace HostPing
             mForm = form;
             mOnline = online;
             mListView = mForm.listView;
-            // Sets up the view and calls Execute before the columns and images exist; the rebuild
-            // runs on a new thread and is marshalled back, so its order relative to CreateColumns
-            // is not fixed.
+            // Sets up the view and fills it before the columns and images exist; the rows are
+            // built on the calling thread (marshalled once the form has a handle), so no other
+            // thread changes the list while CreateColumns runs.
             CreateMyListView();
 
         }
@@ -151,7 +151,7 @@ namespace HostPing
             // Sort the items in the list in ascending order.
             mListView.Sorting = SortOrder.Ascending;
 
-            Execute();
+            DoAction();
             
             CreateColumns();
         }
