@@ -156,8 +156,9 @@ namespace HostPing.Tests
             try
             {
                 File.AppendAllText("/etc/hosts", "10.77.0.3\tadded-03\n");
+                // The rows are there at once: no other thread fills the list while its columns are made.
                 Ui.Click(form, "ToolStripMenuItem_reReadHosts_Click");
-                Assert.True(Ui.Pump(() => Ui.Row(form, "added-03") != null));
+                Assert.NotNull(Ui.Row(form, "added-03"));
 
                 File.WriteAllText("/etc/hosts", original);
                 Ui.Click(form, "ToolStripMenuItem_editHosts_Click");
