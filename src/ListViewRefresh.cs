@@ -62,7 +62,7 @@ namespace HostPing
             // InvokeRequired required compares the thread ID of the
             // calling thread to the thread ID of the creating thread.
             // If these threads are different, it returns true.
-            if (mForm.listView.InvokeRequired)
+            if (mForm.InvokeRequired)
             {
                 try
                 {
