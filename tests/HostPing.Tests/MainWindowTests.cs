@@ -139,6 +139,7 @@ namespace HostPing.Tests
                 Ui.Click(form, "ToolStripMenuItem_useLocalHostList_Click", useLocal);
                 Assert.True(Ui.Pump(() => form.listView.Items.Count == 2 && Ui.Row(form, "manual-02") != null));
                 Assert.NotNull(Ui.Row(form, "testhost-03"));
+                Ui.Click(form, "timer1_Tick");
                 Assert.True(Ui.Pump(() => Ui.Row(form, "manual-02").ImageIndex == 1));
 
                 useLocal.Checked = false;
@@ -191,6 +192,7 @@ namespace HostPing.Tests
             {
                 // shutdown.exe is Windows': the program's own message says so.
                 Assert.EndsWith("Check the path.", message);
+                Ui.Click(form, "timer1_Tick");
                 Assert.True(Ui.Pump(() => Ui.Row(form, "testhost-02").ImageIndex == 3));
             }
             finally { form.Close(); }
