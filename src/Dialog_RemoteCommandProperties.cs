@@ -194,18 +194,18 @@ namespace HostPing
 		private void OK_Button_Click(object sender, System.EventArgs e)
 		{
 			// Without impersonation a user name is expected; Cancel in the warning keeps the
-			// dialog open by resetting DialogResult.
+			// dialog open, as only a saved entry sets DialogResult.
 			if (! impersonateCheckBox.Checked && usernameTextBox.Text.Length == 0)
 			{
 				if (DialogResult.Cancel == MessageBox.Show(Settings.Default.Language.CompareTo("E")==0 ? Resources.MsgBoxInfo_RemoteControlPropeties_InvalidImpersonate_E : Resources.MsgBoxInfo_RemoteControlPropeties_InvalidImpersonate_D, "Warning", MessageBoxButtons.OKCancel))
 				{
-					DialogResult = DialogResult.None;
 					return;
 				}
 			}
 
 			transfer();
 			setOutputValues();
+			DialogResult = DialogResult.OK;
 		}
 
 		private void Cancel_Button_Click(object sender, System.EventArgs e)
@@ -415,7 +415,6 @@ namespace HostPing
 			// 
 			// OK_Button
 			// 
-			this.OK_Button.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.OK_Button.Location = new System.Drawing.Point(471, 12);
 			this.OK_Button.Name = "OK_Button";
 			this.OK_Button.Size = new System.Drawing.Size(75, 23);

@@ -58,6 +58,32 @@ namespace HostPing.Tests
         }
 
         [Fact]
+        public void CancelInTheUserNameWarningKeepsTheEditorOpenAndOkThereSavesTheEntry()
+        {
+            HostPing form = Ui.Start();
+            int presses = 0, closedAfter = 0;
+            Ui.OnModal("Dialog_RemoteCommandProperties", dialog =>
+            {
+                dialog.FormClosed += delegate { if (closedAfter == 0) closedAfter = presses; };
+                ((CheckBox)Ui.Get(dialog, "impersonateCheckBox")).Checked = false;
+                foreach (string answer in new[] { "Cancel", "OK" })
+                {
+                    presses++;
+                    Ui.OnModal("MessageBoxForm", warning => Ui.Press(warning, answer));
+                    ((Button)Ui.Get(dialog, "OK_Button")).PerformClick();
+                }
+            });
+            Ui.Click(form, "ToolStripMenuItem_remoteCommands_Click");
+            try
+            {
+                Assert.Equal(2, closedAfter);
+                RemoteCommandsContainer commands = (RemoteCommandsContainer)Ui.Get(form, "mRemoteCommands");
+                Assert.StartsWith("Test^^false^^^", commands.remoteCommands["Test"].Concatenate());
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void AnEditedCommandRunsWithCredentialsAndReturnsAfterARestart()
         {
             string file = Path.Combine(Path.GetTempPath(), "hostping-remote-" + Guid.NewGuid());
