@@ -187,6 +187,11 @@ namespace HostPing
             // The host MAC list is stored in settings, and every HostSystems is rebuilt from it.
             Properties.Settings.Default.Mac = mHostSystems.macList;
             Properties.Settings.Default.UseHosts = mUseHosts;
+            // Mono saves a setting that was never assigned as an empty value, so these are assigned to themselves.
+            Properties.Settings.Default.Language = Properties.Settings.Default.Language;
+            Properties.Settings.Default.ColumnWidths = Properties.Settings.Default.ColumnWidths;
+            Properties.Settings.Default.MagicWaittime = Properties.Settings.Default.MagicWaittime;
+            Properties.Settings.Default.ShutdownWaittime = Properties.Settings.Default.ShutdownWaittime;
 
             // The remote commands are saved before the settings, in case Save stores them there.
             mRemoteCommands.Save();

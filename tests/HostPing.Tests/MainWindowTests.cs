@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -194,6 +196,24 @@ namespace HostPing.Tests
                 Assert.EndsWith("Check the path.", message);
                 Ui.Click(form, "timer1_Tick");
                 Assert.True(Ui.Pump(() => Ui.Row(form, "testhost-02").ImageIndex == 3));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void ANewUserStartsAgainWithTheDefaultColumnWidthsAndLanguage()
+        {
+            // The saved user.config: Mono's settings provider keeps it elsewhere than ConfigurationManager
+            // says, and knows its path once the settings are read.
+            string language = Properties.Settings.Default.Language;
+            PropertyInfo mono = typeof(LocalFileSettingsProvider).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider")?.GetProperty("UserLocalFullPath", BindingFlags.Static | BindingFlags.NonPublic);
+            File.Delete(mono != null ? (string)mono.GetValue(null) : ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
+            Ui.Start(false).Close();
+            HostPing form = Ui.Start(false);
+            try
+            {
+                Assert.Equal(new[] { 120, 100, 60, 40, 120, 120 }, form.listView.Columns.Cast<ColumnHeader>().Select(column => column.Width));
+                Assert.Equal("E", Properties.Settings.Default.Language);
             }
             finally { form.Close(); }
         }

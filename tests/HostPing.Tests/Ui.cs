@@ -19,12 +19,13 @@ namespace HostPing.Tests
     static class Ui
     {
         /// <summary>
-        /// The main window as Program.Main creates it, shown, with default settings, after its
-        /// first ping round.
+        /// The main window as Program.Main creates it, shown, after its first ping round: with
+        /// default settings, or with those of the saved file as after a restart.
         /// </summary>
         public static HostPing Start(bool reset = true)
         {
             if (reset) ResetSettings();
+            else Properties.Settings.Default.Reload();
             HostPing form = new HostPing();
             form.Show();
             Assert.True(Pump(() => Row(form, "testhost-09") != null && Row(form, "testhost-09").SubItems[2].Text == "-1"));
