@@ -105,7 +105,6 @@ namespace HostPing
             // 
             // ToolStripMenuItem_useLocalHostList
             // 
-            this.ToolStripMenuItem_useLocalHostList.CheckOnClick = true;
             this.ToolStripMenuItem_useLocalHostList.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ToolStripMenuItem_editLocalHosts});
             this.ToolStripMenuItem_useLocalHostList.Name = "ToolStripMenuItem_useLocalHostList";

@@ -694,9 +694,10 @@ namespace HostPing
         private void ToolStripMenuItem_useLocalHostList_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem item = (ToolStripMenuItem)sender;
+            // The click toggles the item here (Mono applies no CheckOnClick to an item with a
+            // submenu); an unchecked item means the hosts list is used.
+            item.Checked = !item.Checked;
             ((ToolStripMenuItem)mainMenu.Items["Hosts"]).HideDropDown();
-            // CheckOnClick has already toggled the item before Click runs, so an unchecked item
-            // means the hosts list is used.
             mUseHosts = !item.Checked;
             mHostSystems = new HostSystems(Properties.Settings.Default.Mac, mUseHosts);
             mListView = new ListViewRefresh(mHostSystems, this);

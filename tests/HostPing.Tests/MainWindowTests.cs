@@ -137,16 +137,16 @@ namespace HostPing.Tests
                 Ui.Click(form, "ToolStripMenuItem_editLocalHosts_Click", Ui.Get(form, "ToolStripMenuItem_editLocalHosts"));
 
                 ToolStripMenuItem useLocal = (ToolStripMenuItem)Ui.Get(form, "ToolStripMenuItem_useLocalHostList");
-                useLocal.Checked = true;
-                Ui.Click(form, "ToolStripMenuItem_useLocalHostList_Click", useLocal);
+                useLocal.PerformClick();
                 Assert.True(Ui.Pump(() => form.listView.Items.Count == 2 && Ui.Row(form, "manual-02") != null));
                 Assert.NotNull(Ui.Row(form, "testhost-03"));
+                Assert.True(useLocal.Checked);
                 Ui.Click(form, "timer1_Tick");
                 Assert.True(Ui.Pump(() => Ui.Row(form, "manual-02").ImageIndex == 1));
 
-                useLocal.Checked = false;
-                Ui.Click(form, "ToolStripMenuItem_useLocalHostList_Click", useLocal);
+                useLocal.PerformClick();
                 Assert.True(Ui.Pump(() => form.listView.Items.Count == 4));
+                Assert.False(useLocal.Checked);
             }
             finally { form.Close(); }
         }

@@ -37,9 +37,7 @@ namespace HostPing.Tests
                 Assert.DoesNotContain("10.77.0.9", found);
                 Assert.Equal(new[] { "10.77.0.1", "10.77.0.2", "10.77.0.3" }, Properties.Settings.Default.IPAddresses.Split(';').OrderBy(ip => ip));
 
-                ToolStripMenuItem useLocal = (ToolStripMenuItem)Ui.Get(form, "ToolStripMenuItem_useLocalHostList");
-                useLocal.Checked = true;
-                Ui.Click(form, "ToolStripMenuItem_useLocalHostList_Click", useLocal);
+                ((ToolStripMenuItem)Ui.Get(form, "ToolStripMenuItem_useLocalHostList")).PerformClick();
                 Assert.True(Ui.Pump(() => form.listView.Items.Count == 3 && Ui.Row(form, "testhost-02") != null));
             }
             finally { form.Close(); }
