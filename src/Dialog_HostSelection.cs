@@ -94,7 +94,7 @@ namespace HostPing
                         Index = lvItem.Index;
                         lvItem.Remove();
                     }
-                    if (mHosts.listView.Items.Count > 0)
+                    if (Index < mHosts.listView.Items.Count)
                         mHosts.listView.Items[Index].Selected = true;
                 }
             }
@@ -130,8 +130,8 @@ namespace HostPing
                         lvItem.Remove();
                     }
                     // After removal the following row occupies the last removed position, so
-                    // highlighting it lets repeated clicks walk down the list.
-                    if (mHosts.listView.Items.Count > 0)
+                    // highlighting it, where there is one, lets repeated clicks walk down the list.
+                    if (Index < mHosts.listView.Items.Count)
                         mHosts.listView.Items[Index].Selected = true;
                 }
 

@@ -152,6 +152,37 @@ namespace HostPing.Tests
         }
 
         [Fact]
+        public void MovingTheLastRowOfEitherHostSelectionListShowsNoError()
+        {
+            HostPing form = Ui.Start();
+            List<string> errors = new List<string>(), selected = new List<string>(), available = new List<string>();
+            Ui.OnModal("Dialog_HostSelection", dialog =>
+            {
+                ListView hosts = (ListView)Ui.Get(dialog, "hostsListView");
+                ListView chosen = (ListView)Ui.Get(dialog, "mSelectedHostsListView");
+                // Moves the last row of the list with the button's handler; an error box is answered.
+                Action<ListView, string> moveLast = (list, handler) =>
+                {
+                    System.Windows.Forms.Timer errorBox = Ui.OnModal("MessageBoxForm", box => { errors.Add((string)Ui.Get(box, "msgbox_text")); box.Close(); });
+                    list.Items[list.Items.Count - 1].Selected = true;
+                    Ui.Click(dialog, handler);
+                    errorBox.Stop();
+                };
+                moveLast(hosts, "select_Click");
+                selected.AddRange(chosen.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text));
+                Ui.Click(dialog, "selectAll_Click");
+                moveLast(chosen, "deSelect_Click");
+                available.AddRange(hosts.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text));
+                ((Button)Ui.Get(dialog, "buttonCancel")).PerformClick();
+            });
+            Ui.Click(form, "ToolStripMenuItem_editLocalHosts_Click", Ui.Get(form, "ToolStripMenuItem_editLocalHosts"));
+            form.Close();
+            Assert.Empty(errors);
+            Assert.Equal(new[] { "localhost" }, selected);
+            Assert.Equal(new[] { "localhost" }, available);
+        }
+
+        [Fact]
         public void ReReadHostsAndTheEditorReadTheHostsFileAgain()
         {
             string original = File.ReadAllText("/etc/hosts");

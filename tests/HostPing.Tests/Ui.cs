@@ -91,9 +91,10 @@ namespace HostPing.Tests
         }
 
         /// <summary>
-        /// Answers the next open form whose type name is typeName (MessageBoxForm for a message box).
+        /// Answers the next open form whose type name is typeName (MessageBoxForm for a message box);
+        /// stop the timer it returns where no such form may open.
         /// </summary>
-        public static void OnModal(string typeName, Action<Form> answer)
+        public static System.Windows.Forms.Timer OnModal(string typeName, Action<Form> answer)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
@@ -109,6 +110,7 @@ namespace HostPing.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
     }
 }
