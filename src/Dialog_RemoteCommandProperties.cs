@@ -83,8 +83,6 @@ namespace HostPing
 		#region transfer
 		/// <summary>
 		/// Copies the commands into a working dictionary so Cancel leaves the container unchanged.
-		/// Setting SelectedIndex to 0 throws ArgumentOutOfRangeException when the container is
-		/// empty.
 		/// </summary>
 		public void FillForm(RemoteCommandsContainer remoteCommandContainer, System.Windows.Forms.ContextMenuStrip cms,System.Windows.Forms.ListView listView, String dropDownMenuEntry)
 		{
@@ -92,7 +90,11 @@ namespace HostPing
 			mRemoteCommands = new Dictionary<string,RemoteCommand>();
 
 			foreach (KeyValuePair<string, RemoteCommand> kvp in mRemoteCommandContainer.remoteCommands)
-				this.mRemoteCommands.Add(kvp.Key,kvp.Value);
+			{
+				RemoteCommand remoteCommand = new RemoteCommand(cms, listView, "", "", "");
+				remoteCommand.Copy(kvp.Value);
+				this.mRemoteCommands.Add(kvp.Key,remoteCommand);
+			}
 
 			mCms   = cms;
 			mListView     = listView;
@@ -101,7 +103,7 @@ namespace HostPing
 			foreach (KeyValuePair<string, RemoteCommand> kvp in mRemoteCommands)
 				menuNameComboBox.Items.Add(kvp.Key);
 
-			menuNameComboBox.SelectedIndex = 0;
+			if (menuNameComboBox.Items.Count > 0) menuNameComboBox.SelectedIndex = 0;
 		}
 
 		/// <summary>

@@ -84,6 +84,63 @@ namespace HostPing.Tests
         }
 
         [Fact]
+        public void WithEveryCommandDeletedTheEditorOpensEmptyAndAddsANewFirstEntry()
+        {
+            HostPing form = Ui.Start();
+            try
+            {
+                Ui.OnModal("Dialog_RemoteCommandProperties", dialog =>
+                {
+                    while (((ComboBox)Ui.Get(dialog, "menuNameComboBox")).Items.Count > 0)
+                        ((Button)Ui.Get(dialog, "DelButton")).PerformClick();
+                    ((CheckBox)Ui.Get(dialog, "impersonateCheckBox")).Checked = true;
+                    ((Button)Ui.Get(dialog, "OK_Button")).PerformClick();
+                });
+                Ui.Click(form, "ToolStripMenuItem_remoteCommands_Click");
+                Ui.OnModal("Dialog_RemoteCommandProperties", dialog =>
+                {
+                    ((ComboBox)Ui.Get(dialog, "menuNameComboBox")).Text = "Echo";
+                    ((Button)Ui.Get(dialog, "AddButton")).PerformClick();
+                    ((TextBox)Ui.Get(dialog, "strCommandTextBox")).Text = "echo hi";
+                    ((CheckBox)Ui.Get(dialog, "impersonateCheckBox")).Checked = true;
+                    ((Button)Ui.Get(dialog, "OK_Button")).PerformClick();
+                });
+                Ui.Click(form, "ToolStripMenuItem_remoteCommands_Click");
+
+                RemoteCommandsContainer commands = (RemoteCommandsContainer)Ui.Get(form, "mRemoteCommands");
+                Assert.Equal("Echo^echo hi^true^^^", commands.remoteCommands.Single().Value.Concatenate());
+                Assert.NotNull(Entry(form, "Echo"));
+                Assert.Null(Entry(form, "Test"));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void CancelLeavesTheCommandsAndTheContextMenuUnchanged()
+        {
+            HostPing form = Ui.Start();
+            try
+            {
+                Ui.OnModal("Dialog_RemoteCommandProperties", dialog =>
+                {
+                    ((TextBox)Ui.Get(dialog, "strCommandTextBox")).Text = "echo edited";
+                    ((ComboBox)Ui.Get(dialog, "menuNameComboBox")).SelectedIndex = 1;
+                    ((Button)Ui.Get(dialog, "Cancel_Button")).PerformClick();
+                });
+                Ui.Click(form, "ToolStripMenuItem_remoteCommands_Click");
+
+                RemoteCommandsContainer commands = (RemoteCommandsContainer)Ui.Get(form, "mRemoteCommands");
+                Assert.StartsWith("Test^^true^", commands.remoteCommands["Test"].Concatenate());
+                string shown = null;
+                Ui.OnModal("MessageBoxForm", box => { shown = (string)Ui.Get(box, "msgbox_text"); box.Close(); });
+                Ui.Row(form, "localhost");
+                Entry(form, "Test").PerformClick();
+                Assert.StartsWith("Computer name : ", shown);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void AnEditedCommandRunsWithCredentialsAndReturnsAfterARestart()
         {
             string file = Path.Combine(Path.GetTempPath(), "hostping-remote-" + Guid.NewGuid());
