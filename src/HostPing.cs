@@ -822,6 +822,10 @@ namespace HostPing
             if (mIsWidthChanged) return;
             mIsWidthChanged = false;
 
+            // The width goes into its place in ColumnWidths, which the next list build reads.
+            string[] widths = Properties.Settings.Default.ColumnWidths.Split(',');
+            widths[i] = listView.Columns[i].Width.ToString();
+            Properties.Settings.Default.ColumnWidths = string.Join(",", widths);
         }
 
         protected override void Dispose(bool disposing)

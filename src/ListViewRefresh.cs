@@ -158,6 +158,10 @@ namespace HostPing
 
         private void CreateColumns()
         {
+            // ColumnWidths is a comma-separated list such as "20,120,60"; each entry sets the next
+            // column. More than six entries, or a non-numeric one, throws below. It is read before
+            // the columns are added, as their auto-sized widths reach it through ColumnWidthChanged.
+            string[] itemText = Properties.Settings.Default.ColumnWidths.Split(',');
             // Create columns for the items and subitems.
             mListView.Columns.Clear();
             // Width of -2 indicates auto-size.
@@ -169,9 +173,6 @@ namespace HostPing
             mListView.Columns.Add("MacII", -2, HorizontalAlignment.Left);
 
             int index = 0;
-            // ColumnWidths is a comma-separated list such as "20,120,60"; each entry sets the next
-            // column. More than six entries, or a non-numeric one, throws here.
-            string[] itemText = Properties.Settings.Default.ColumnWidths.Split(',');
             foreach (string item in itemText)
             {
                 mListView.Columns[index++].Width = Convert.ToInt16(item);

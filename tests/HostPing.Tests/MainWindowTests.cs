@@ -210,6 +210,20 @@ namespace HostPing.Tests
         }
 
         [Fact]
+        public void AColumnWidthSetByTheUserStaysAtTheNextListBuild()
+        {
+            HostPing form = Ui.Start();
+            try
+            {
+                form.listView.Columns[1].Width = 150;
+                Ui.Click(form, "ToolStripMenuItem_reReadHosts_Click");
+                Assert.Equal(150, form.listView.Columns[1].Width);
+                Assert.Equal("120,150,60,40,120,120", Properties.Settings.Default.ColumnWidths);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void ShutdownSetsAnOnlineHostToTheShutdownWaitState()
         {
             HostPing form = Ui.Start();
