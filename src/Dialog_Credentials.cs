@@ -49,7 +49,7 @@ namespace HostPing
 
 		private void passwordTextBox_Validated(object sender, EventArgs e)
 		{
-			if(Username.Length>0)
+			if(Username.Length == 0)
 			{
 				this.usernameTextBox.Focus();
 			}

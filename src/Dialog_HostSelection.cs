@@ -94,8 +94,10 @@ namespace HostPing
                         Index = lvItem.Index;
                         lvItem.Remove();
                     }
-                    if (Index < mHosts.listView.Items.Count)
-                        mHosts.listView.Items[Index].Selected = true;
+                    // The row that follows in the selected list takes the place of the last one
+                    // moved, as in Selection.
+                    if (Index < mSelectedHosts.listView.Items.Count)
+                        mSelectedHosts.listView.Items[Index].Selected = true;
                 }
             }
             catch (Exception ex)

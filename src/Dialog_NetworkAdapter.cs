@@ -24,8 +24,8 @@ namespace HostPing
                 Description.Items.Add(mNetTools.Adapters[index].interfaceDescription);
             }
             // Setting SelectedIndex raises SelectedIndexChanged, which fills the form; with no
-            // adapters, index 0 is out of range and this throws.
-            Description.SelectedIndex = mIndex;
+            // adapters the form stays empty.
+            if (Description.Items.Count > 0) Description.SelectedIndex = mIndex;
         }
         #endregion
         #region private Methods

@@ -69,9 +69,6 @@ namespace HostPing
             }
             set
             {
-                // The timestamp is reset on every set, even when the value is ignored, so repeated
-                // sets during a wait extend the wait.
-                mTimeStateChange = DateTime.Now;
                 // While waiting, only the state the wait expects is accepted; all other states are
                 // ignored until the wait ends.
                 switch (mState)
@@ -83,7 +80,10 @@ namespace HostPing
                         if (value == NetState.offline) mState = value;
                         break;
                     default:
+                        // The timestamp marks the start of a wait; a set that a wait ignores
+                        // does not extend it.
                         mState = value;
+                        mTimeStateChange = DateTime.Now;
                         break;
                 }
             }

@@ -342,6 +342,11 @@ namespace HostPing
                         MessageBox.Show(ex.Message + " Unknown Error");
 
             }
+            finally
+            {
+                // Disposing releases the handle only; a started process goes on.
+                myProcess.Dispose();
+            }
         }
 
         private void timer1_Tick(object sender, EventArgs e)
@@ -360,7 +365,7 @@ namespace HostPing
                 // If a tick fails, the interval grows by one second, for example from 5 to 6.
                 // Setting the text fires RefreshTime_TextChanged, which resets PingTimer to 6000
                 // ms, so slow rounds get more time.
-                RefreshTime.Text = Convert.ToString(Convert.ToInt16(RefreshTime.Text)+1);
+                RefreshTime.Text = Convert.ToString(mInterval / 1000 + 1);
                 Console.WriteLine(ex.ToString());
                 
                
@@ -382,7 +387,7 @@ namespace HostPing
             {
                 // The traffic timer uses the same backoff. A failed diagram sample lengthens the
                 // ping interval, not the diagram interval.
-                RefreshTime.Text = Convert.ToString(Convert.ToInt16(RefreshTime.Text) + 1);
+                RefreshTime.Text = Convert.ToString(mInterval / 1000 + 1);
                 Console.WriteLine(ex.ToString());
 
             }
@@ -423,61 +428,68 @@ namespace HostPing
             // threads.
             if (mIsPinging) return;
             mIsPinging = true;
-
-            // A scan request is served once. mMode goes back to 0 first, so the next round pings
-            // again even if the scan throws.
-            if(mMode == 1)
+            try
             {
-                mMode = 0;
 
-                StringBuilder sb = new StringBuilder();
-
-                // Each found entry is listed as IP and host name padded to 15 characters, followed
-                // by the MAC in brackets.
-                Dictionary<string, HostEntry> found = mHostSystems.Sync(mNetTools.activeInterface,mTicker);
-                sb.Append("If you want to transfer one or more of the found hosts to your internal Host list perss [Yes],otherwise[No]\n");
-                foreach(KeyValuePair<string,HostEntry> entry in found)
-                    sb.AppendFormat("{0}    {1}  [{2}]\n", entry.Value.IpAddress.PadRight(15), entry.Value.Hostname.PadRight(15), entry.Value.Mac);
-
-                switch (System.Windows.Forms.MessageBox.Show(sb.ToString(), "The following hosts were found", MessageBoxButtons.YesNo))
+                // A scan request is served once. mMode goes back to 0 first, so the next round pings
+                // again even if the scan throws.
+                if(mMode == 1)
                 {
-                    case DialogResult.No:
-                        // nothing to do
-                        break;
-                    case DialogResult.Yes:
-                        Dialog_HostSelection form = new Dialog_HostSelection();
-                        form.LoadHosts(found);
-                        form.ShowDialog();
-                        // The selection dialog can change which hosts are known, so the host set
-                        // and the list view are rebuilt from the saved settings.
-                        mHostSystems = new HostSystems(Properties.Settings.Default.Mac, mUseHosts);
-                        mListView = new ListViewRefresh(mHostSystems, this);
-                        mListView.Execute();
-                        break;
+                    mMode = 0;
+
+                    StringBuilder sb = new StringBuilder();
+
+                    // Each found entry is listed as IP and host name padded to 15 characters, followed
+                    // by the MAC in brackets.
+                    Dictionary<string, HostEntry> found = mHostSystems.Sync(mNetTools.activeInterface,mTicker);
+                    sb.Append("If you want to transfer one or more of the found hosts to your internal Host list perss [Yes],otherwise[No]\n");
+                    foreach(KeyValuePair<string,HostEntry> entry in found)
+                        sb.AppendFormat("{0}    {1}  [{2}]\n", entry.Value.IpAddress.PadRight(15), entry.Value.Hostname.PadRight(15), entry.Value.Mac);
+
+                    switch (System.Windows.Forms.MessageBox.Show(sb.ToString(), "The following hosts were found", MessageBoxButtons.YesNo))
+                    {
+                        case DialogResult.No:
+                            // nothing to do
+                            break;
+                        case DialogResult.Yes:
+                            Dialog_HostSelection form = new Dialog_HostSelection();
+                            form.LoadHosts(found);
+                            form.ShowDialog();
+                            // The selection dialog can change which hosts are known, so the host set
+                            // and the list view are rebuilt from the saved settings.
+                            mHostSystems = new HostSystems(Properties.Settings.Default.Mac, mUseHosts);
+                            mListView = new ListViewRefresh(mHostSystems, this);
+                            mListView.Execute();
+                            break;
+                    }
                 }
-            }
-            else
-            {
+                else
+                {
 
-                // Ticker shows "Ping" in red while a round runs and "Wait" in black between
-                // rounds.
-                mTicker.Execute("Ping", Color.Red);
+                    // Ticker shows "Ping" in red while a round runs and "Wait" in black between
+                    // rounds.
+                    mTicker.Execute("Ping", Color.Red);
 
-                mHostSystems.Execute();
+                    mHostSystems.Execute();
 
-                mListView.Execute();
-                mTicker.Execute("Wait", Color.Black);
+                    mListView.Execute();
+                    mTicker.Execute("Wait", Color.Black);
                 
 
+                }
             }
-            // This line is not reached if Sync, Execute or the dialog throws. mIsPinging then
-            // stays true, and every later tick returns early.
-            mIsPinging = false;
+            finally
+            {
+                // Also after a failure in Sync, Execute or the dialog, so the next tick starts a
+                // round again.
+                mIsPinging = false;
+            }
         }
 
         private void myProcess_Exited(object sender, System.EventArgs e)
         {
 
+            ((Process)sender).Dispose();
             // This reloads only after the hosts editor, and it resets the flag so a second exit
             // does nothing.
             if (mChangedHosts)
@@ -598,14 +610,15 @@ namespace HostPing
 
         private void RefreshTime_TextChanged(object sender, EventArgs e)
         {
-            if (RefreshTime.Text != "")
+            short seconds;
+            // The value is in seconds. Text that is no number from 0 to 32767 leaves the interval
+            // as it is.
+            if (Int16.TryParse(RefreshTime.Text, out seconds) && seconds >= 0)
             {
                 // Timer.Interval must be greater than zero, so 0 becomes 1. This assignment raises
                 // TextChanged once more with "1".
-                if (RefreshTime.Text == "0") RefreshTime.Text = "1";
+                if (seconds == 0) RefreshTime.Text = "1";
                 Properties.Settings.Default.Intervall = Convert.ToInt16(RefreshTime.Text);
-                // The value is in seconds. Int16 limits it to 32767, and a larger value or
-                // non-numeric text throws here.
                 mInterval = 1000 * Convert.ToInt16(RefreshTime.Text);
                 PingTimer.Interval = mInterval;
                 PingTimer.Enabled = true;
@@ -637,9 +650,8 @@ namespace HostPing
 
         private void listView1_HoverItem(object sender, EventArgs e)
         {
-            ToolTip toolTip = new ToolTip();
-            // A new ToolTip is created on every hover and never disposed.
-            toolTip.Show("Dies ist ein Tipo", listView);
+            // The form's ToolTip shows it, so a hover makes no new one.
+            mTooltip.Show("Dies ist ein Tipo", listView);
 
         }
 
@@ -780,7 +792,7 @@ namespace HostPing
             {
                 string Path = Environment.GetFolderPath(Environment.SpecialFolder.System) + "\\notepad.exe ";
                 myProcess.StartInfo.FileName = Path;
-                myProcess.StartInfo.Arguments = Properties.Resources.HostPath;
+                myProcess.StartInfo.Arguments = Environment.SystemDirectory + Properties.Resources.HostPath;
                 myProcess.StartInfo.CreateNoWindow = true;
 
 
@@ -805,6 +817,11 @@ namespace HostPing
                     else
                         MessageBox.Show(ex.Message + " Unknown Error");
 
+            }
+            finally
+            {
+                // Disposing releases the handle only; a started process goes on.
+                myProcess.Dispose();
             }
         }
 

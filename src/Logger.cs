@@ -95,10 +95,10 @@ namespace HostPing
 			{
 				case LoggerNotification.isMessagebox:
 					MessageBox.Show(mMessage.ToString (), "Unexpected error");
-					Console.WriteLine (mConsoleMessage.ToString ());
 					break;
 				case LoggerNotification.isMsgConsole:
 					MessageBox.Show(mMessage.ToString (), "Unexpected error");
+					Console.WriteLine (mConsoleMessage.ToString ());
 					break;
 				case LoggerNotification.isConsole:
 					Console.WriteLine (mConsoleMessage.ToString ());

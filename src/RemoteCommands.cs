@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Management;
+using System.Security.Cryptography;
 
 namespace HostPing
 {
@@ -215,11 +216,12 @@ namespace HostPing
         }
 
         /// <summary>
-        /// This method saves a remote command from its own parameters
+        /// This method saves a remote command from its own parameters; the password is saved
+        /// encrypted for the current user
         /// </summary>
         public string Concatenate()
         {
-            return string.Join("^", this.mMenuName, this.mStrCommand, (this.mIsImpersonate ? "true" : "false"), this.username, this.password, this.mTooltipText);
+            return string.Join("^", this.mMenuName, this.mStrCommand, (this.mIsImpersonate ? "true" : "false"), this.username, Protect(this.password), this.mTooltipText);
         }
         /// <summary>
         /// This method seperates a single string into its parameters
@@ -231,8 +233,29 @@ namespace HostPing
           mStrCommand = savedParams.Length > 1 ? savedParams[1] : "";
           mIsImpersonate = savedParams.Length > 2 ? (savedParams[2] == "true") : false;
           mUsername = savedParams.Length > 3 ? savedParams[3] : "";
-          mPassword = savedParams.Length > 4 ? savedParams[4] : "";
+          mPassword = savedParams.Length > 4 ? Unprotect(savedParams[4]) : "";
           mTooltipText = savedParams.Length > 5 ? savedParams[5] : "";
+        }
+
+        private static string Protect(string password)
+        {
+          if (password.Length == 0) return "";
+          return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// A password saved before it was encrypted is read as it stands
+        /// </summary>
+        private static string Unprotect(string savedPassword)
+        {
+          try
+          {
+            return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(savedPassword), null, DataProtectionScope.CurrentUser));
+          }
+          catch (Exception)
+          {
+            return savedPassword;
+          }
         }
 #region propertyMethods
         public string menuName
@@ -293,10 +316,13 @@ namespace HostPing
 
             if (!mIsImpersonate && mUsername.Length <= 0)
             {
-                Dialog_Credentials dlg = new Dialog_Credentials();
-                dlg.ShowDialog();
-                password = dlg.Password;
-                username = dlg.Username;
+                using (Dialog_Credentials dlg = new Dialog_Credentials())
+                {
+                    // Cancel runs no command.
+                    if (dlg.ShowDialog() != DialogResult.OK) return;
+                    password = dlg.Password;
+                    username = dlg.Username;
+                }
             }
             else
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using Xunit;
 
 namespace HostPing.Tests
@@ -61,6 +62,13 @@ namespace HostPing.Tests
             hosts.SetState("testhost-03", NetState.waitAfterMagic);
             Properties.Settings.Default.MagicWaittime = 0;
             Assert.Equal(NetState.offline, hosts.State("testhost-03"));
+
+            // A ping round during the wait does not extend it.
+            Properties.Settings.Default.MagicWaittime = 1;
+            hosts.SetState("testhost-09", NetState.waitAfterMagic);
+            typeof(HostEntry).GetField("mTimeStateChange", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(hosts["testhost-09"], DateTime.Now.AddMinutes(-2));
+            hosts.Execute();
+            Assert.Equal(NetState.offline, hosts.State("testhost-09"));
 
             // Nothing selected: Shutdown asks for host "".
             hosts.SetState("", NetState.online);

@@ -61,14 +61,40 @@ namespace HostPing.Tests
                 TextBox refreshTime = (TextBox)Ui.Get(form, "RefreshTime");
                 refreshTime.Text = "3";
                 Assert.Equal(3000, form.PingTimer.Interval);
-                refreshTime.Text = "";
-                Assert.Equal(3000, form.PingTimer.Interval);
+                // Text that is no number from 0 to 32767 leaves the interval as it is.
+                foreach (string text in new[] { "", "3x", "-2", "40000" })
+                {
+                    refreshTime.Text = text;
+                    Assert.Equal(3000, form.PingTimer.Interval);
+                }
                 refreshTime.Text = "0";
                 Assert.Equal("1", refreshTime.Text);
                 Assert.Equal(1000, form.PingTimer.Interval);
                 Assert.Equal(1, Properties.Settings.Default.Intervall);
                 // The timer pings again every interval.
                 Ui.Row(form, "testhost-02").SubItems[2].Text = "x";
+                Assert.True(Ui.Pump(() => Ui.Row(form, "testhost-02").SubItems[2].Text != "x", 5000));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void APingRoundThatFailsDoesNotStopTheNextRounds()
+        {
+            HostPing form = Ui.Start();
+            try
+            {
+                // Without its host list a round throws in the worker.
+                FieldInfo field = typeof(HostPing).GetField("mHostSystems", BindingFlags.Instance | BindingFlags.NonPublic);
+                object hosts = field.GetValue(form);
+                System.ComponentModel.BackgroundWorker worker = (System.ComponentModel.BackgroundWorker)Ui.Get(form, "PingBackgroundWorker");
+                Assert.True(Ui.Pump(() => !worker.IsBusy));
+                field.SetValue(form, null);
+                Ui.Click(form, "timer1_Tick");
+                Assert.True(Ui.Pump(() => !worker.IsBusy));
+                field.SetValue(form, hosts);
+                Ui.Row(form, "testhost-02").SubItems[2].Text = "x";
+                Ui.Click(form, "timer1_Tick");
                 Assert.True(Ui.Pump(() => Ui.Row(form, "testhost-02").SubItems[2].Text != "x", 5000));
             }
             finally { form.Close(); }

@@ -141,6 +141,35 @@ namespace HostPing.Tests
         }
 
         [Fact]
+        public void APasswordIsSavedEncryptedAndReadBackAfterARestart()
+        {
+            HostPing form = Ui.Start();
+            Ui.OnModal("Dialog_RemoteCommandProperties", dialog =>
+            {
+                ((CheckBox)Ui.Get(dialog, "impersonateCheckBox")).Checked = false;
+                ((TextBox)Ui.Get(dialog, "usernameTextBox")).Text = "admin";
+                ((TextBox)Ui.Get(dialog, "passwordTextBox")).Text = "secret";
+                ((Button)Ui.Get(dialog, "OK_Button")).PerformClick();
+            });
+            Ui.Click(form, "ToolStripMenuItem_remoteCommands_Click");
+            form.Close();
+            Assert.StartsWith("Test^^false^admin^", Properties.Settings.Default.RemoteCommands);
+            Assert.DoesNotContain("secret", Properties.Settings.Default.RemoteCommands);
+
+            form = Ui.Start(false);
+            try
+            {
+                Assert.Equal("secret", ((RemoteCommandsContainer)Ui.Get(form, "mRemoteCommands")).remoteCommands["Test"].password);
+            }
+            finally { form.Close(); }
+
+            // A password saved before it was encrypted is read as it stands.
+            RemoteCommand command = new RemoteCommand(null, null, "", "", "");
+            command.Seperate("Old^cmd^false^admin^plain^");
+            Assert.Equal("plain", command.password);
+        }
+
+        [Fact]
         public void AnEditedCommandRunsWithCredentialsAndReturnsAfterARestart()
         {
             string file = Path.Combine(Path.GetTempPath(), "hostping-remote-" + Guid.NewGuid());
@@ -161,17 +190,30 @@ namespace HostPing.Tests
             Ui.Click(form, "ToolStripMenuItem_remoteCommands_Click");
             Assert.Null(Entry(form, "Running services"));
 
+            // Cancel in the credentials runs nothing.
             string shown = null;
+            Ui.OnModal("Dialog_Credentials", dialog => ((Button)Ui.Get(dialog, "Cancel_Button")).PerformClick());
+            System.Windows.Forms.Timer result = Ui.OnModal("MessageBoxForm", box => { shown = (string)Ui.Get(box, "msgbox_text"); box.Close(); });
+            Ui.Row(form, "localhost");
+            Entry(form, "Touch").PerformClick();
+            result.Stop();
+            Assert.Null(shown);
+
+            Control focused = null;
             Ui.OnModal("Dialog_Credentials", dialog =>
             {
                 ((TextBox)Ui.Get(dialog, "usernameTextBox")).Text = "admin";
+                // Leaving the password box with a user name filled in moves on.
+                ((TextBox)Ui.Get(dialog, "passwordTextBox")).Focus();
+                ((Button)Ui.Get(dialog, "OK_Button")).Focus();
+                focused = dialog.ActiveControl;
                 Ui.OnModal("MessageBoxForm", box => { shown = (string)Ui.Get(box, "msgbox_text"); box.Close(); });
                 ((Button)Ui.Get(dialog, "OK_Button")).PerformClick();
             });
-            Ui.Row(form, "localhost");
             Entry(form, "Touch").PerformClick();
             try
             {
+                Assert.Equal("OK_Button", focused.Name);
                 Assert.StartsWith("ReturnValue : 0", shown);
                 Assert.True(Ui.Pump(() => File.Exists(file)));
             }
