@@ -225,7 +225,8 @@ namespace HostPing
                 {
                     for (int j = 0; j < mBuffer.Count; j++)
                     {
-                        newBuf.Add(j, new NetBuffer(mWidth, mIntervall, mMaxInterfaceSpeed));
+                        // Sized to the plot width between the axes, as in InitBuffers.
+                        newBuf.Add(j, new NetBuffer(mMaxWidth, mIntervall, mMaxInterfaceSpeed));
                         length = mBuffer[j].array.Count;
 
                         // When the new width holds all samples, or the old chart was not yet full,
@@ -248,7 +249,7 @@ namespace HostPing
                     // is not drawn until the next Add.
                     mCounter = mBuffer[0].Count - 1;
                     mRefresh = true;
-                    DrawGraph(mPanel.CreateGraphics());
+                    using (Graphics g = mPanel.CreateGraphics()) DrawGraph(g);
                 }
                 catch (Exception ex)
                 {
@@ -291,10 +292,11 @@ namespace HostPing
                             y2 = Convert.ToInt32(mBuffer[j].array[x + 1] * fak);
                             // Each buffer is shifted one pixel per index to the right so
                             // overlapping receive and send lines stay visible.
-                            gDiagram.DrawLine(
-                                new Pen(mColor[j], 2),
-                                new Point(mOffsetX + 1 + x + j, mHeight - mOffsetY - y1),
-                                new Point(mOffsetX + 2 + x + j, mHeight - mOffsetY - y2));
+                            using (Pen pen = new Pen(mColor[j], 2))
+                                gDiagram.DrawLine(
+                                    pen,
+                                    new Point(mOffsetX + 1 + x + j, mHeight - mOffsetY - y1),
+                                    new Point(mOffsetX + 2 + x + j, mHeight - mOffsetY - y2));
                             y1 = y2;
                         }
                     }
@@ -335,16 +337,19 @@ namespace HostPing
                     g.DrawLine(Pens.LightBlue, new Point(mOffsetX, i - mOffsetY), new Point(mWidth - mOffsetX, i - mOffsetY));
                 }
 
-                StringBuilder eRetVal = new StringBuilder();
-                eRetVal.AppendFormat("DL {0:0.0} kB/sec, UL {1:0.0} kB/sec", mBuffer[0].currentValue, mBuffer[1].currentValue);
-                g.DrawString(eRetVal.ToString(), new Font("Microsoft Sans Serif", 7.25f),
-                    new SolidBrush(Color.Black), new PointF(10, 2 + mHeight - mOffsetY));
-                eRetVal = new StringBuilder();
-                // Uses the peak cached by the last maxValue read, so it reflects the value used
-                // for scaling in this frame.
-                eRetVal.AppendFormat("{0:0.0} kB/sec", mMaxValue / 1024);
-                g.DrawString(eRetVal.ToString(), new Font("Microsoft Sans Serif", 7.25f),
-                    new SolidBrush(Color.Black), new PointF(2, 2));
+                using (Font font = new Font("Microsoft Sans Serif", 7.25f))
+                {
+                    StringBuilder eRetVal = new StringBuilder();
+                    eRetVal.AppendFormat("DL {0:0.0} kB/sec, UL {1:0.0} kB/sec", mBuffer[0].currentValue, mBuffer[1].currentValue);
+                    g.DrawString(eRetVal.ToString(), font,
+                        Brushes.Black, new PointF(10, 2 + mHeight - mOffsetY));
+                    eRetVal = new StringBuilder();
+                    // Uses the peak cached by the last maxValue read, so it reflects the value used
+                    // for scaling in this frame.
+                    eRetVal.AppendFormat("{0:0.0} kB/sec", mMaxValue / 1024);
+                    g.DrawString(eRetVal.ToString(), font,
+                        Brushes.Black, new PointF(2, 2));
+                }
             }
             catch (Exception ex)
             {
@@ -368,7 +373,9 @@ namespace HostPing
                     mGrafx.Dispose();
                     mGrafx = null;
                 }
-                mGrafx = mContext.Allocate(mPanel.CreateGraphics(), new Rectangle(0, 0, mWidth, mHeight));
+                // Every Render gets its target, so the panel Graphics serves the allocation only.
+                using (Graphics g = mPanel.CreateGraphics())
+                    mGrafx = mContext.Allocate(g, new Rectangle(0, 0, mWidth, mHeight));
             }
             catch (Exception ex)
             {

@@ -30,7 +30,8 @@ namespace HostPing
 
         public string szIPAddress
         {
-            get { return mIPAddress.ToString();}
+            // "" while no address is known, as after a name that did not resolve.
+            get { return Convert.ToString(mIPAddress);}
             // Setting either string property re-runs the DNS lookup and MAC resolution.
             set { Initialize(value);}
         }
@@ -85,7 +86,8 @@ namespace HostPing
         #endregion
         #region Private Methods
         /// <summary>
-        /// Takes the first entry of the DNS address list; on failure the fields keep their previous
+        /// Takes the first IPv4 entry of the DNS address list, which ARP can resolve; on failure an
+        /// address without a name is kept with its MAC, otherwise the fields keep their previous
         /// values and only a stack trace is printed.
         /// </summary>
         private void Initialize(string netAddress)
@@ -94,10 +96,19 @@ namespace HostPing
             {
                 IPHostEntry dnsEntry = Dns.GetHostEntry(netAddress);
                 mHostname = dnsEntry.HostName;
-                mIPAddress = dnsEntry.AddressList[0];
+                mIPAddress = dnsEntry.AddressList.FirstOrDefault(address => address.AddressFamily == AddressFamily.InterNetwork) ?? dnsEntry.AddressList[0];
                 mMacAddress = getMAC();
             }
-            catch (Exception e) { Console.WriteLine(e.StackTrace); }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.StackTrace);
+                IPAddress address;
+                if (IPAddress.TryParse(netAddress, out address))
+                {
+                    mIPAddress = address;
+                    mMacAddress = getMAC();
+                }
+            }
         }
         /// <summary>
         /// Returns null when the resolver reports 0 and six zero bytes when it throws, so callers
@@ -126,29 +137,30 @@ namespace HostPing
         /// </summary>
         public void WakeUp(byte[] mac)
         {
-            UdpClient client = new UdpClient();
-
-            client.Connect(IPAddress.Broadcast, 40000);
-
-            byte[] datagram = new byte[102];
-
-            //2) first 6 bytes should be 0xFF
-            for (int i = 0; i < 6; i++)
+            using (UdpClient client = new UdpClient())
             {
-                datagram[i] = 0xFF;
-            }
+                client.Connect(IPAddress.Broadcast, 40000);
 
-            //3) repeat target MAC address  16 times from byte offset 6 to 102
-            //  6 + 96 = 102 bytes
-            for (int i = 1; i <= 16; i++)
-            {
-                for (int j = 0; j < 6; j++)
+                byte[] datagram = new byte[102];
+
+                //2) first 6 bytes should be 0xFF
+                for (int i = 0; i < 6; i++)
                 {
-                    datagram[i * 6 + j] = mac[j];
+                    datagram[i] = 0xFF;
                 }
-            }
 
-            client.Send(datagram, datagram.Length);
+                //3) repeat target MAC address  16 times from byte offset 6 to 102
+                //  6 + 96 = 102 bytes
+                for (int i = 1; i <= 16; i++)
+                {
+                    for (int j = 0; j < 6; j++)
+                    {
+                        datagram[i * 6 + j] = mac[j];
+                    }
+                }
+
+                client.Send(datagram, datagram.Length);
+            }
         }
 
         /// <summary>
@@ -192,6 +204,7 @@ namespace HostPing
                 Logger.Prepare(e, "");
                 Logger.Show(LoggerNotification.isMsgConsole);
             }
+            ping.Dispose();
             return myReturn;
         }
 
@@ -226,6 +239,7 @@ namespace HostPing
                 Logger.Prepare(e, "");
                 Logger.Show(LoggerNotification.isMsgConsole);
             }
+            ping.Dispose();
             return myReturn;
         }
     }

@@ -86,8 +86,7 @@ namespace HostPing
             {
                 if (mNetBuffer.Count == 0) return 0;
                 long retValue = 0;
-                // The sum stops one short of the last entry but divides by the full count.
-                for (int index = 0; index < mNetBuffer.Count - 1; index++)
+                for (int index = 0; index < mNetBuffer.Count; index++)
                 {
                     retValue += mNetBuffer[index];
                 }

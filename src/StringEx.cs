@@ -32,18 +32,18 @@ namespace HostPing
 			int index = 0;
 			int lastIndex = 0;
 			string returnValue = "";
+			if (source.Length == 0) return source;
 			do
 			{
 				// The first pass starts the search at 1, so a delimiter at index 0 is never found;
 				// lastIndex ends as the start of the last match after index 0.
-				if (index == 0) lastIndex = index+1;
-				else lastIndex = index;
+				lastIndex = index;
 				index = source.IndexOf(delimeter,index+1);
 			}while(index > 0);
 
-			// lastIndex stays 1 when nothing matched, so the whole source is returned below.
+			// lastIndex stays 0 when nothing matched, so the whole source is returned below.
 			// Example: "a.b.c" with "." gives "a.b".
-			if (lastIndex > 1) returnValue = source.Substring(0,lastIndex);
+			if (lastIndex > 0) returnValue = source.Substring(0,lastIndex);
 
 			if (returnValue.Length == 0) returnValue = source; // Falls delimiter 0 ist
 
@@ -75,19 +75,18 @@ namespace HostPing
 			int index = 0;
 			int lastIndex;
 			string returnValue = "";
+			if (source.Length == 0) return source;
 
 			// Zurückspringen bis zum letzten Index
 			do
 			{
-				if (index == 0) lastIndex = index+1;
-				else lastIndex = index;
+				lastIndex = index;
 				// Unlike findLeftBack, this search ignores case.
 				index = source.IndexOf(delimeter,index+1,StringComparison.InvariantCultureIgnoreCase);
 			}while(index > 0);
 
-			// Skips one character past the match start, so it assumes a one-character delimiter.
-			// Example: "a.b.c" with "." gives "c".
-			if (lastIndex > 1) returnValue = source.Substring(lastIndex+1);
+			// Skips the delimiter past the match start. Example: "a.b.c" with "." gives "c".
+			if (lastIndex > 0) returnValue = source.Substring(lastIndex+delimeter.Length);
 
 			if (returnValue.Length == 0) returnValue = source; // Falls delimiter 0 ist
 
@@ -175,9 +174,9 @@ namespace HostPing
 			szString = szString.Replace("&lt;", "<");
 			szString = szString.Replace("&quot;", "\"");
 			szString = szString.Replace("&apos;", "'");
+			szString = szString.Replace("&nbsp;", " ");
 			// "&amp;" goes last, so "&amp;lt;" decodes to "&lt;" and not to "<".
 			szString = szString.Replace("&amp;", "&");
-			szString = szString.Replace("&nbsp;", " ");
 			return szString;
 		}
 

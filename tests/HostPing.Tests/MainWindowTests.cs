@@ -37,6 +37,13 @@ namespace HostPing.Tests
         }
 
         [Fact]
+        public void TheLoggersTextFindersTakeAnEmptyText()
+        {
+            Assert.Equal("", "".findLeftBack(":"));
+            Assert.Equal("", "".findRightBack(":"));
+        }
+
+        [Fact]
         public void InfoShowsTheAboutBox()
         {
             HostPing form = Ui.Start();

@@ -34,13 +34,23 @@ namespace HostPing.Tests
                 Assert.True(Ui.Pump(() => Properties.Settings.Default.Hosts.Contains("testhost-03"), 60000));
                 Assert.Contains("10.77.0.2          testhost-02      [02-77-00-00-00-02]", found);
                 Assert.Contains("10.77.0.3          testhost-03      [02-77-00-00-00-03]", found);
+                // A host without a name is listed by its address, with its MAC.
+                Assert.Contains("10.77.0.4          10.77.0.4        [02-77-00-00-00-04]", found);
                 Assert.DoesNotContain("10.77.0.9", found);
-                Assert.Equal(new[] { "10.77.0.1", "10.77.0.2", "10.77.0.3" }, Properties.Settings.Default.IPAddresses.Split(';').OrderBy(ip => ip));
+                Assert.Equal(new[] { "10.77.0.1", "10.77.0.2", "10.77.0.3", "10.77.0.4" }, Properties.Settings.Default.IPAddresses.Split(';').OrderBy(ip => ip));
 
                 ((ToolStripMenuItem)Ui.Get(form, "ToolStripMenuItem_useLocalHostList")).PerformClick();
-                Assert.True(Ui.Pump(() => form.listView.Items.Count == 3 && Ui.Row(form, "testhost-02") != null));
+                Assert.True(Ui.Pump(() => form.listView.Items.Count == 4 && Ui.Row(form, "testhost-02") != null));
             }
             finally { form.Close(); }
+        }
+
+        [Fact]
+        public void IpToolsTakesTheIPv4AddressOfANameAndNoneOfANameThatDoesNotResolve()
+        {
+            // The hosts file names localhost by ::1 too, which Mono lists first.
+            Assert.Equal("127.0.0.1", new IpTools("localhost").szIPAddress);
+            Assert.Equal("", new IpTools("nosuchhost").szIPAddress);
         }
 
         [Fact]

@@ -68,6 +68,8 @@ namespace HostPing.Tests
                 buffer.Add(total);
             Assert.Equal(new long[] { 500, 100, 300 }, buffer.array);
             Assert.Equal(500, buffer.maxValue);
+            // (500 + 100 + 300) / 3 per interval of 1000 ms, in kB.
+            Assert.Equal(293, buffer.averageValue);
         }
 
         [Fact]
@@ -83,8 +85,9 @@ namespace HostPing.Tests
                 panel.Width = 60;
                 diagram.Resize();
                 List<long> samples = ((Dictionary<int, NetBuffer>)Ui.Get(diagram, "mBuffer"))[0].array;
-                Assert.Equal(60, samples.Count);
-                Assert.Equal(Enumerable.Range(91, 60).Select(i => 10L * i), samples);
+                // The plot between the axes is 60 - 2 * 10 pixels wide.
+                Assert.Equal(40, samples.Count);
+                Assert.Equal(Enumerable.Range(111, 40).Select(i => 10L * i), samples);
             }
         }
 
