@@ -34,7 +34,7 @@ namespace HostPing
             this.Context_ToolStripMenuItem_SendMagic = new System.Windows.Forms.ToolStripMenuItem();
             this.Context_ToolStripMenuItem_shutdown = new System.Windows.Forms.ToolStripMenuItem();
             this.Context_ToolStripMenuItem_remoteCommands = new System.Windows.Forms.ToolStripMenuItem();
-            this.timer2 = new System.Windows.Forms.Timer(this.components);
+            this.TrafficTimer = new System.Windows.Forms.Timer(this.components);
             this.mainMenu.SuspendLayout();
             this.Data.SuspendLayout();
             this.Panel_PropertyDisplay.SuspendLayout();
@@ -59,11 +59,11 @@ namespace HostPing
             // 
             // PingTimer
             // 
-            this.PingTimer.Tick += new System.EventHandler(this.timer1_Tick);
+            this.PingTimer.Tick += new System.EventHandler(this.PingTimer_Tick);
             // 
             // PingBackgroundWorker
             // 
-            this.PingBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker1_DoWork);
+            this.PingBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.PingBackgroundWorker_DoWork);
             // 
             // mainMenu
             // 
@@ -145,7 +145,7 @@ namespace HostPing
             this.ToolStripMenuItem_About.Name = "ToolStripMenuItem_About";
             this.ToolStripMenuItem_About.Size = new System.Drawing.Size(39, 20);
             this.ToolStripMenuItem_About.Text = "Info";
-            this.ToolStripMenuItem_About.Click += new System.EventHandler(this.toolStripMenuItem_Hosts_Click);
+            this.ToolStripMenuItem_About.Click += new System.EventHandler(this.ToolStripMenuItem_About_Click);
             // 
             // Data
             // 
@@ -251,9 +251,9 @@ namespace HostPing
             this.Context_ToolStripMenuItem_remoteCommands.Size = new System.Drawing.Size(177, 22);
             this.Context_ToolStripMenuItem_remoteCommands.Text = "Remote Commands";
             // 
-            // timer2
+            // TrafficTimer
             // 
-            this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
+            this.TrafficTimer.Tick += new System.EventHandler(this.TrafficTimer_Tick);
             // 
             // HostPing
             // 
@@ -267,8 +267,8 @@ namespace HostPing
             this.MainMenuStrip = this.mainMenu;
             this.Name = "HostPing";
             this.Text = "Host Ping";
-            this.Load += new System.EventHandler(this.Availability_Load);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Close);
+            this.Load += new System.EventHandler(this.HostPing_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.HostPing_FormClosed);
             this.mainMenu.ResumeLayout(false);
             this.mainMenu.PerformLayout();
             this.Data.ResumeLayout(false);
@@ -298,7 +298,7 @@ namespace HostPing
         private System.Windows.Forms.ToolStripMenuItem Context_ToolStripMenuItem_setMACAddress;
         private System.Windows.Forms.ToolStripMenuItem Context_ToolStripMenuItem_shutdown;
         private System.Windows.Forms.ToolStripMenuItem Context_ToolStripMenuItem_remoteCommands;
-        private System.Windows.Forms.Timer timer2;
+        private System.Windows.Forms.Timer TrafficTimer;
         private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem_netzwerkAdpter;
         private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem_Hosts;
         private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem_editHosts;

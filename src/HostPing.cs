@@ -64,8 +64,8 @@ namespace HostPing
 
             PingTimer.Interval = mInterval;
             PingTimer.Enabled = true;
-            timer2.Interval = mNetInterval;
-            timer2.Enabled = true;
+            TrafficTimer.Interval = mNetInterval;
+            TrafficTimer.Enabled = true;
 
             // The first ping round starts right away rather than waiting a full interval for
             // PingTimer.
@@ -175,10 +175,10 @@ namespace HostPing
 
             }
         }
-        private void Close(object sender, FormClosedEventArgs e)
+        private void HostPing_FormClosed(object sender, FormClosedEventArgs e)
         {
 
-            // The window geometry saved here is restored in Availability_Load.
+            // The window geometry saved here is restored in HostPing_Load.
             Properties.Settings.Default.Width = this.Width;
             Properties.Settings.Default.Height = this.Height;
             Properties.Settings.Default.Top = this.Top;
@@ -349,7 +349,7 @@ namespace HostPing
             }
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void PingTimer_Tick(object sender, EventArgs e)
         {
             try
             {
@@ -372,7 +372,7 @@ namespace HostPing
             }
         }
 
-        private void timer2_Tick(object sender, EventArgs e)
+        private void TrafficTimer_Tick(object sender, EventArgs e)
         {
             try
             {
@@ -394,7 +394,7 @@ namespace HostPing
 
         }
 
-        private void Availability_Load(object sender, EventArgs e)
+        private void HostPing_Load(object sender, EventArgs e)
         {
             try
             {
@@ -418,7 +418,7 @@ namespace HostPing
 
         }
 
-        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        private void PingBackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
 
             // This stamp is taken before the busy check, so a run that is skipped still overwrites
@@ -513,7 +513,7 @@ namespace HostPing
                 {
 
                     // The diagram is created on the first paint, because it needs the panel and
-                    // the interface speed. Until then, timer2_Tick and the mouse handlers see a
+                    // the interface speed. Until then, TrafficTimer_Tick and the mouse handlers see a
                     // null mDiagram.
                     mDiagram = new Diagram((Panel)sender, mNetInterval, mNetTools.maxInterfaceSpeed);
                     // Two buffers match the two values Add receives each tick: received and sent
@@ -527,7 +527,7 @@ namespace HostPing
             {
                 // Sampling stops after a drawing failure, so the error is not raised again on
                 // every tick.
-                timer2.Enabled = false;
+                TrafficTimer.Enabled = false;
                 Logger.Prepare(ex, "");
                 Logger.Show(LoggerNotification.isMsgConsole);
             }
@@ -658,7 +658,7 @@ namespace HostPing
 
 
         #region Menu
-        private void toolStripMenuItem_Hosts_Click(object sender, EventArgs e)
+        private void ToolStripMenuItem_About_Click(object sender, EventArgs e)
         {
             Form aboutBox = new Dialog_AboutBox();
             aboutBox.ShowDialog();

@@ -53,7 +53,7 @@ namespace HostPing.Tests
                 texts.AddRange(about.Controls.Cast<Control>().Select(control => control.Text));
                 ((Button)Ui.Get(about, "OK_Button")).PerformClick();
             });
-            Ui.Click(form, "toolStripMenuItem_Hosts_Click");
+            Ui.Click(form, "ToolStripMenuItem_About_Click");
             form.Close();
             Assert.Contains(Properties.Resources.Info, texts);
             Assert.Contains("HostPing", texts);
@@ -97,11 +97,11 @@ namespace HostPing.Tests
                 System.ComponentModel.BackgroundWorker worker = (System.ComponentModel.BackgroundWorker)Ui.Get(form, "PingBackgroundWorker");
                 Assert.True(Ui.Pump(() => !worker.IsBusy));
                 field.SetValue(form, null);
-                Ui.Click(form, "timer1_Tick");
+                Ui.Click(form, "PingTimer_Tick");
                 Assert.True(Ui.Pump(() => !worker.IsBusy));
                 field.SetValue(form, hosts);
                 Ui.Row(form, "testhost-02").SubItems[2].Text = "x";
-                Ui.Click(form, "timer1_Tick");
+                Ui.Click(form, "PingTimer_Tick");
                 Assert.True(Ui.Pump(() => Ui.Row(form, "testhost-02").SubItems[2].Text != "x", 5000));
             }
             finally { form.Close(); }
@@ -174,7 +174,7 @@ namespace HostPing.Tests
                 Assert.True(Ui.Pump(() => form.listView.Items.Count == 2 && Ui.Row(form, "manual-02") != null));
                 Assert.NotNull(Ui.Row(form, "testhost-03"));
                 Assert.True(useLocal.Checked);
-                Ui.Click(form, "timer1_Tick");
+                Ui.Click(form, "PingTimer_Tick");
                 Assert.True(Ui.Pump(() => Ui.Row(form, "manual-02").ImageIndex == 1));
 
                 useLocal.PerformClick();
@@ -232,7 +232,7 @@ namespace HostPing.Tests
                 Process editor = null;
                 Assert.True(Ui.Pump(() => (editor = Process.GetProcessesByName("xedit").FirstOrDefault()) != null));
                 editor.Kill();
-                Ui.Click(form, "timer1_Tick");
+                Ui.Click(form, "PingTimer_Tick");
                 Assert.True(Ui.Pump(() => Ui.Row(form, "added-03") == null));
             }
             finally
@@ -272,7 +272,7 @@ namespace HostPing.Tests
             {
                 // shutdown.exe is Windows': the program's own message says so.
                 Assert.EndsWith("Check the path.", message);
-                Ui.Click(form, "timer1_Tick");
+                Ui.Click(form, "PingTimer_Tick");
                 Assert.True(Ui.Pump(() => Ui.Row(form, "testhost-02").ImageIndex == 3));
             }
             finally { form.Close(); }

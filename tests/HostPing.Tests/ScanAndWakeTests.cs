@@ -28,7 +28,7 @@ namespace HostPing.Tests
                 Ui.Press(box, "Yes");
             });
             Ui.Click(form, "ToolStripMenuItem_scanLocal_Click");
-            Ui.Click(form, "timer1_Tick");
+            Ui.Click(form, "PingTimer_Tick");
             try
             {
                 Assert.True(Ui.Pump(() => Properties.Settings.Default.Hosts.Contains("testhost-03"), 60000));
@@ -75,7 +75,7 @@ namespace HostPing.Tests
                     byte[] mac = { 0x02, 0x77, 0x00, 0x00, 0x00, 0x09 };
                     Assert.Equal(Enumerable.Repeat((byte)0xFF, 6).Concat(Enumerable.Repeat(mac, 16).SelectMany(bytes => bytes)), packet);
 
-                    Ui.Click(form, "timer1_Tick");
+                    Ui.Click(form, "PingTimer_Tick");
                     Assert.True(Ui.Pump(() => Ui.Row(form, "testhost-09").ImageIndex == 2));
                 }
                 finally { form.Close(); }
