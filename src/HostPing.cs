@@ -20,7 +20,6 @@ namespace HostPing
 
         #region Variablen
         private bool mIsWidthChanged = false;
-        private bool mIsStarted = false;
         private bool mIsPinging = false;
         private HostSystems mHostSystems;   //alle bekannten Systeme 
         private ListViewRefresh mListView;  //Fenster 
@@ -124,7 +123,6 @@ namespace HostPing
             this.listView.ContextMenuStrip = this.contextMenuStrip;
 
             // initialize RemoteCommands
-            mIsStarted = true;
             // Saved commands are loaded first, then the built-in defaults are offered through
             // InitialAdd.
             mRemoteCommands = new RemoteCommandsContainer(contextMenuStrip, listView, "Context_ToolStripMenuItem_remoteCommands");
@@ -276,17 +274,12 @@ namespace HostPing
             try
             {
                 string host = "";
-                string ipAddres = "";
                 string Path = Environment.GetFolderPath(Environment.SpecialFolder.System) + "\\shutdown.exe";
 
                 // show all selected entries
                 foreach (ListViewItem entry in this.listView.SelectedItems)
                 {
                     host = entry.SubItems[0].Text.Trim();
-                    if (entry.SubItems[1].Text.CompareTo("") == 0)
-                        ipAddres = mHostSystems.HostToIP(host);
-                    else
-                        ipAddres = entry.SubItems[0].Text.Trim();
                 }
 
                 // The loop above overwrites host on each pass, so only the last selected entry is
@@ -681,7 +674,7 @@ namespace HostPing
                 mChangedHosts = true;
                 // An Editor value that starts with a backslash is taken relative to the system
                 // directory. Any other value is used as given.
-                myProcess.StartInfo.FileName = (Properties.Resources.Editor.Substring(0, 1) != "\\") ? Properties.Resources.Editor : Environment.SystemDirectory + Properties.Resources.Editor; ;
+                myProcess.StartInfo.FileName = (Properties.Resources.Editor.Substring(0, 1) != "\\") ? Properties.Resources.Editor : Environment.SystemDirectory + Properties.Resources.Editor;
                 myProcess.StartInfo.Arguments =  Environment.SystemDirectory + Properties.Resources.HostPath;
                 myProcess.StartInfo.CreateNoWindow = true;
                 // Without EnableRaisingEvents, Process never raises Exited.
@@ -719,14 +712,13 @@ namespace HostPing
         private void ToolStripMenuItem_editLocalHosts_Click(object sender, EventArgs e)
         {
 
-            ToolStripMenuItem item = (ToolStripMenuItem)sender;
             Dialog_HostSelection form = new Dialog_HostSelection();
             form.LoadHosts();
             form.ShowDialog();
 
-            ToolStripMenuItem item2 = (ToolStripMenuItem)((ToolStripMenuItem)mainMenu.Items["Hosts"]).DropDown.Items["ToolStripMenuItem_useLocalHostList"];
+            ToolStripMenuItem item = (ToolStripMenuItem)((ToolStripMenuItem)mainMenu.Items["Hosts"]).DropDown.Items["ToolStripMenuItem_useLocalHostList"];
             // The check mark is set again from mUseHosts after the local hosts dialog closes.
-            item2.Checked = !(mUseHosts);
+            item.Checked = !(mUseHosts);
             mHostSystems = new HostSystems(Properties.Settings.Default.Mac, mUseHosts);
             mListView = new ListViewRefresh(mHostSystems, this);
             mListView.Execute();
@@ -757,7 +749,7 @@ namespace HostPing
         {
             // This only requests a scan. The next worker run carries it out in place of a ping
             // round.
-            mMode = (int)1;
+            mMode = 1;
         }
 
         private void contextMenuStrip_Opening(object sender, CancelEventArgs e)
