@@ -225,7 +225,7 @@ namespace HostPing
             }
             return (String[])hostSystems.ToArray(typeof(String));
         }
-        private void Close(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void Dialog_HostSelection_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             // The OK button carries DialogResult.OK, so only OK saves. Cancel or the window's
             // close box leaves the settings untouched. Only the settings values are assigned here;
@@ -452,7 +452,7 @@ namespace HostPing
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Dialog_HostSelection";
             this.Text = "Host / IP Selection";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Close);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Dialog_HostSelection_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
 

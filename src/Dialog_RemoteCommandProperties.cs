@@ -269,9 +269,6 @@ namespace HostPing
 		/// <param name="e"></param>
 		private void menuNameComboBox_Validated(object sender, System.EventArgs e)
 		{
-			// Save current one
-			int index = menuNameComboBox.SelectedIndex;
-
 			// Get new one
 			String newMenu = menuNameComboBox.Text;
 
@@ -281,7 +278,7 @@ namespace HostPing
 
 			AddEntry(newMenu);
 		}
-		private void Validated(object sender, System.EventArgs e)
+		private void TextBox_Validated(object sender, System.EventArgs e)
 		{
 			transfer();
 		}
@@ -395,7 +392,7 @@ namespace HostPing
 			this.strCommandTextBox.Name = "strCommandTextBox";
 			this.strCommandTextBox.Size = new System.Drawing.Size(356, 101);
 			this.strCommandTextBox.TabIndex = 2;
-			this.strCommandTextBox.Validated += new System.EventHandler(this.Validated);
+			this.strCommandTextBox.Validated += new System.EventHandler(this.TextBox_Validated);
 			// 
 			// usernameTextBox
 			// 
@@ -404,7 +401,7 @@ namespace HostPing
 			this.usernameTextBox.ReadOnly = true;
 			this.usernameTextBox.Size = new System.Drawing.Size(109, 20);
 			this.usernameTextBox.TabIndex = 4;
-			this.usernameTextBox.Validated += new System.EventHandler(this.Validated);
+			this.usernameTextBox.Validated += new System.EventHandler(this.TextBox_Validated);
 			// 
 			// passwordTextBox
 			// 
@@ -413,7 +410,7 @@ namespace HostPing
 			this.passwordTextBox.ReadOnly = true;
 			this.passwordTextBox.Size = new System.Drawing.Size(109, 20);
 			this.passwordTextBox.TabIndex = 4;
-			this.passwordTextBox.Validated += new System.EventHandler(this.Validated);
+			this.passwordTextBox.Validated += new System.EventHandler(this.TextBox_Validated);
 			// 
 			// OK_Button
 			// 
@@ -513,7 +510,7 @@ namespace HostPing
 			this.toolTipText.Name = "toolTipText";
 			this.toolTipText.Size = new System.Drawing.Size(356, 44);
 			this.toolTipText.TabIndex = 21;
-			this.toolTipText.Validated += new System.EventHandler(this.Validated);
+			this.toolTipText.Validated += new System.EventHandler(this.TextBox_Validated);
 			// 
 			// Dialog_RemoteCommandProperties
 			// 
