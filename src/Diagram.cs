@@ -31,10 +31,10 @@ namespace HostPing
 
         #region Constructor
 
-        public Diagram(Panel e, int intervall, long maxInterfaceSpeed)
+        public Diagram(Panel panel, int intervall, long maxInterfaceSpeed)
         {
             mIntervall = intervall;
-            mPanel = e;
+            mPanel = panel;
             mWidth = mInitWidth = mPanel.DisplayRectangle.Width;
             mHeight = mInitHeight = mPanel.DisplayRectangle.Height;
             mOffsetX = 10;
@@ -136,23 +136,23 @@ namespace HostPing
             
             // Buffer 0 is labelled Receive and every other buffer Send; the search looks three
             // columns either side of the pointer and accepts a point within two pixels vertically.
-            for (int PortNumber = 0; PortNumber < mBuffer.Count; PortNumber++)
+            for (int bufferIndex = 0; bufferIndex < mBuffer.Count; bufferIndex++)
                 for (int i = x - mOffsetX - 3; i < x - mOffsetX + 3; i++)
-                    if (i > 0 && i < mBuffer[PortNumber].Count)
+                    if (i > 0 && i < mBuffer[bufferIndex].Count)
                     {
-                        int point = Convert.ToInt32(mBuffer[PortNumber].array[i] * normalize);
+                        int point = Convert.ToInt32(mBuffer[bufferIndex].array[i] * normalize);
                         // Screen y grows downward while chart values grow upward, so the pointer
                         // is mapped into chart space relative to the bottom offset.
                         long yVal = mHeight - y - mOffsetY;
                         if (point + 2 >= yVal && point - 2 <= yVal)
                         {
-                            long value = mBuffer[PortNumber].array[i];
+                            long value = mBuffer[bufferIndex].array[i];
                             StringBuilder eRetVal = new StringBuilder();
                             if (value < 1024)
                             {
                                 eRetVal.AppendFormat(
                                     "{0} {1} Byte", 
-                                    (PortNumber == 0 ? "Receive" : "Send"), 
+                                    (bufferIndex == 0 ? "Receive" : "Send"), 
                                     value);
                             }
                             else
@@ -161,14 +161,14 @@ namespace HostPing
                                 {
                                     eRetVal.AppendFormat(
                                         "{0} {1} kByte", 
-                                        (PortNumber == 0 ? "Receive" : "Send"),
+                                        (bufferIndex == 0 ? "Receive" : "Send"),
                                         (value / 1024));
                                 }
                                 else
                                 {
                                     eRetVal.AppendFormat(
                                         "{0} {1} MByte", 
-                                        (PortNumber == 0 ? "Receive" : "Send"),
+                                        (bufferIndex == 0 ? "Receive" : "Send"),
                                         (value / (1024 * 1024)));
                                 }
                             }
@@ -229,20 +229,10 @@ namespace HostPing
                         newBuf.Add(j, new NetBuffer(mMaxWidth, mIntervall, mMaxInterfaceSpeed));
                         length = mBuffer[j].array.Count;
 
-                        // When the new width holds all samples, or the old chart was not yet full,
-                        // samples are copied in their existing order.
-                        if (mWidth > length || isFilling)
-                        {
-                            for (int i = 0; i < length; i++)
-                                newBuf[j].AddRaw(mBuffer[j].array[i]);
-                        }
-                        else
-                        {
-                            // Otherwise samples are copied in order too; the new buffer keeps the
-                            // newest ones.
-                            for (int i = 0; i < length; i++)
-                                newBuf[j].AddRaw(mBuffer[j].array[i]);
-                        }
+                        // Samples are copied in their existing order; where the new width holds
+                        // fewer, the new buffer keeps the newest ones.
+                        for (int i = 0; i < length; i++)
+                            newBuf[j].AddRaw(mBuffer[j].array[i]);
                     }
                     mBuffer = newBuf;
                     // The counter is one less than the copied count, so the last pair of samples
@@ -253,7 +243,7 @@ namespace HostPing
                 }
                 catch (Exception ex)
                 {
-                    Logger.Prepare(ex, string.Format("BufferCount={0}, mWidth={1}, length={2}, isFilling={3}", newBuf.Count, mWidth, length, isFilling).ToString());
+                    Logger.Prepare(ex, string.Format("BufferCount={0}, mWidth={1}, length={2}, isFilling={3}", newBuf.Count, mWidth, length, isFilling));
                     Logger.Show(LoggerNotification.isConsole);
                 }
                 finally
