@@ -45,7 +45,7 @@ namespace HostPing
 				// n)".
 				lineSt = list[list.Length -1];
 
-				split = lineSt.TrimStart(new char[] {}).TrimEnd(new char[] {}).Split(" ".ToCharArray());
+				split = lineSt.Trim().Split(" ".ToCharArray());
 
 				position = "";
 				line= "";
@@ -62,7 +62,7 @@ namespace HostPing
 					position = "?";
 					// Joins all words after "at" with no separator: "HostPing.Form1.Run(Int32n)",
 					// module "HostPing".
-					line = test(split, 1);
+					line = ConcatFrom(split, 1);
 					module = line.Split(".".ToCharArray())[0];
 				}
 
@@ -76,7 +76,7 @@ namespace HostPing
 			mConsoleMessage = new StringBuilder().AppendFormat("{0}\n{1}", ex.Message, ex.StackTrace);
 		}
 
-		static private string test(string[] array, int pos)
+		static private string ConcatFrom(string[] array, int pos)
 		{
 			StringBuilder message = new StringBuilder();
 

@@ -19,7 +19,7 @@ namespace HostPing
                 int Mac_Length = 6;
                 //Media Access Control (MAC) address or
                 //hardware address - physical address of a device
-                int retvalue = SendARP(remoteIP, 0, ref Target_Mac, ref Mac_Length);
+                SendARP(remoteIP, 0, ref Target_Mac, ref Mac_Length);
                 return Target_Mac;
             }
             catch

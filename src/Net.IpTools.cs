@@ -63,14 +63,12 @@ namespace HostPing
                 {
                     int count = ipAddress.GetAddressBytes().GetLength(0);
                     byte[] bytes = ipAddress.GetAddressBytes();
-                    byte byt = 0;
                     // For four bytes pos starts at 1<<24 and is shifted down one byte per step.
                     int pos = 1 << (count - 1) * 8;
 
                     for (int index = count - 1; index >= 0; index--)
                     {
-                        byt = Convert.ToByte(bytes[index]);
-                        retValue += Convert.ToInt32(byt) * pos;
+                        retValue += bytes[index] * pos;
                         pos >>= 8;
                     }
                 }
