@@ -74,11 +74,11 @@ namespace HostPing
               pair.Value.AppendMenuEntry(tsmi, pair.Key);
             }
           }
-          catch (Exception mEx)
+          catch (Exception ex)
           {
-            Logger.Prepare(mEx, "local mHosts");
+            Logger.Prepare(ex, "local mHosts");
             Logger.Show(LoggerNotification.isMsgConsole);
-            throw mEx;
+            throw ex;
           }
         }
 
@@ -95,11 +95,11 @@ namespace HostPing
               }
               Properties.Settings.Default.RemoteCommands = string.Join(";;", saves);
             }
-            catch (Exception mEx)
+            catch (Exception ex)
             {
-              Logger.Prepare(mEx, "local mHosts");
+              Logger.Prepare(ex, "local mHosts");
               Logger.Show(LoggerNotification.isMsgConsole);
-              throw mEx;
+              throw ex;
             }
         }
         /// <summary>
@@ -128,11 +128,11 @@ namespace HostPing
               // Here we read the array and build the final menu
               RebuildMenu();
             }
-            catch (Exception mEx)
+            catch (Exception ex)
             {
-              Logger.Prepare(mEx, "local mHosts");
+              Logger.Prepare(ex, "local mHosts");
               Logger.Show(LoggerNotification.isMsgConsole);
-              throw mEx;
+              throw ex;
             }
         }
     }
@@ -394,9 +394,9 @@ internal class RemoteProperties
         mRemotePersonal = "";
       }
 	}
-    catch (Exception mEx)
+    catch (Exception ex)
     {
-      MessageBox.Show(string.Format("Error during Test\nStacktrace\n{0}", (mEx.Message + "\n" + mEx.StackTrace)), "Catched exception");
+      MessageBox.Show(string.Format("Error during Test\nStacktrace\n{0}", (ex.Message + "\n" + ex.StackTrace)), "Catched exception");
     }
     }
     #region properties
