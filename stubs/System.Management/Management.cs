@@ -82,8 +82,6 @@ namespace System.Management
 
         internal ManagementObjectCollection(List<ManagementObject> objects) { mObjects = objects; }
 
-        public int Count { get { return mObjects.Count; } }
-
         public IEnumerator GetEnumerator() { return mObjects.GetEnumerator(); }
     }
 
