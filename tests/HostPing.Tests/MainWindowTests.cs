@@ -167,7 +167,7 @@ namespace HostPing.Tests
                     Ui.Click(dialog, "selectManuel_Click");
                     ((Button)Ui.Get(dialog, "buttonOK")).PerformClick();
                 });
-                Ui.Click(form, "ToolStripMenuItem_editLocalHosts_Click", Ui.Get(form, "ToolStripMenuItem_editLocalHosts"));
+                Ui.Click(form, "ToolStripMenuItem_editLocalHosts_Click");
 
                 ToolStripMenuItem useLocal = (ToolStripMenuItem)Ui.Get(form, "ToolStripMenuItem_useLocalHostList");
                 useLocal.PerformClick();
@@ -208,7 +208,7 @@ namespace HostPing.Tests
                 available.AddRange(hosts.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text));
                 ((Button)Ui.Get(dialog, "buttonCancel")).PerformClick();
             });
-            Ui.Click(form, "ToolStripMenuItem_editLocalHosts_Click", Ui.Get(form, "ToolStripMenuItem_editLocalHosts"));
+            Ui.Click(form, "ToolStripMenuItem_editLocalHosts_Click");
             form.Close();
             Assert.Empty(errors);
             Assert.Equal(new[] { "localhost" }, selected);
